@@ -2,6 +2,7 @@ using DevExpress.XtraScheduler.Native;
 using DevExpress.XtraSplashScreen;
 using BRIRODOR.Fatura;
 using BRIRODOR.Stok;
+using IDUtils.Genel;
 using MineTra;
 using MineTra.Fatura;
 using MineTra.Genel;
