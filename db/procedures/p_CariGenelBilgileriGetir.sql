@@ -1,0 +1,1 @@
+SELECT * FROM Cariler WHERE CariID = @ID;

@@ -1,0 +1,1 @@
+DELETE FROM GibFaturaSayaci WHERE ID = @ID;
