@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using IDUtils;
+using BrideBex.Views;
+using BrideBex.Services;
 
 namespace BrideBex.Modules
 {
@@ -27,7 +29,7 @@ namespace BrideBex.Modules
                         Sorgu.Parameters.AddWithValue("@Kullanici", Sirket.KullaniciAdi);
                         Sorgu.ExecuteNonQuery();
                     }
-                    else if (Convert.ToString(gvFatura.GetRowCellValue(selectedRow, "Status")) == "REJECTED - SUCCEED" || gvFatura.GetRowCellValue(selectedRow, colStatus).ToString() == "CANCELLED - SUCCEED")
+                    else if (Convert.ToString(gvFatura.GetRowCellValue(selectedRow, "Status")) == "REJECT - SUCCEED" || gvFatura.GetRowCellValue(selectedRow, colStatus).ToString() == "CANCELLED - SUCCEED")
                     {
                         FaturaIptal(GibFaturaNo, GibBelgeETTN); // İptal ve Red Faturalar İçin Direk Yapılan İşlemler
 
@@ -388,7 +390,7 @@ namespace BrideBex.Modules
 
                 byte[] bytes = null;
                 xmlDosyasi = gvFatura.GetRowCellValue(gvFatura.FocusedRowHandle, colXml).ToString();
-                string html = BrideBex.Controllers.HelperTools.PdfViewer(xmlDosyasi);
+                string html = Pdf(faturaTur.ToString().Contains("rsaliye") ? "IRSALIYE" : "FATURA", "", xmlDosyasi);
                 var pdfConverter = new NReco.PdfGenerator.HtmlToPdfConverter();
                 bytes = pdfConverter.GeneratePdf(html);
 
@@ -454,10 +456,10 @@ namespace BrideBex.Modules
                                 break;
                             case "E-ARŞİV":
                             case "İNTERNET SATIŞ":
-                                sayacTipi = Enums.SayacTipi.EArsiv;
+                                sayacTipi = Enums.SayacTipi.EArşiv;
                                 break;
                             default:
-                                sayacTipi = Enums.SayacTipi.EIrsaliye;
+                                sayacTipi = Enums.SayacTipi.Eİrsaliye;
                                 break;
                         }
                         rpsGibFaturaSeri.Items.AddRange(Controllers.HelperTools.SayacGetir(Sorgu, (Enums.SayacTipi)sayacTipi, Yil));
@@ -482,7 +484,7 @@ namespace BrideBex.Modules
                         lblFaturaNo.Text = irsaliye.BelgeNo;
                     }
 
-                    string html = BrideBex.Controllers.HelperTools.Pdf(gvTaslak.GetRowCellValue(gvTaslak.FocusedRowHandle, "GibBelge").ToString(), xmlDosyasi);
+                    string html = Pdf(faturaTur == Enums.FaturaTur.İrsaliyeTaslak ? "IRSALIYE" : gvTaslak.GetRowCellValue(gvTaslak.FocusedRowHandle, "GibBelge").ToString(), "", xmlDosyasi);
                     var pdfConverter = new NReco.PdfGenerator.HtmlToPdfConverter();
                     var bytes = pdfConverter.GeneratePdf(html);
                     System.IO.MemoryStream ms = new System.IO.MemoryStream(bytes);

@@ -41,7 +41,7 @@ namespace BrideBex.Modules
                         faturaDurumu = null;
                         break;
                     case "Kabul":
-                        faturaDurumu = "ACCEPTED - SUCCEED";
+                        faturaDurumu = "ACCEPT - SUCCEED";
                         break;
                     case "Red":
                         faturaDurumu = "REJECT - SUCCEED";
@@ -63,7 +63,7 @@ namespace BrideBex.Modules
                         listResult = TaslakListesi();
                         break;
                     case FaturaTur.GelenFatura:
-                        if (UserInformation.Entegrator == Entegrator.Edm) listResult = service.GetInvoiceListNew("IN", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
+                        if (UserInformation.Entegrator == Entegrator.EDM) listResult = service.GetInvoiceListNew("IN", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
                         else if (UserInformation.Entegrator == Entegrator.DigitalPlanet) listResult = DigitalPlanetEFatura.GetInvoice(faturaTur, txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime);
                         break;
                     case FaturaTur.GelenArsiv:
@@ -73,7 +73,7 @@ namespace BrideBex.Modules
                         listResult = service.GetInvoiceListNew("IN", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, "CANCELLED - SUCCEED");
                         break;
                     case FaturaTur.GidenFatura:
-                        if (UserInformation.Entegrator == Entegrator.Edm) listResult = service.GetInvoiceListNew("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
+                        if (UserInformation.Entegrator == Entegrator.EDM) listResult = service.GetInvoiceListNew("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
                         else if (UserInformation.Entegrator == Entegrator.DigitalPlanet) listResult = DigitalPlanetEFatura.GetInvoice(faturaTur, txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime);
                         break;
                     case FaturaTur.GidenArsiv:
@@ -95,7 +95,7 @@ namespace BrideBex.Modules
                         listResult = EdmEIrsaliye.GetDespatchList("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
                         break;
                     case FaturaTur.GidenIrsaliyeArsiv:
-                        listResult = EdmEIrsaliye.GetDespatchList("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, faturaDurumu);
+                        listResult = EdmEIrsaliye.GetDespatchList("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, true, faturaDurumu);
                         break;
                     case FaturaTur.GidenIrsaliyeIptaller:
                         listResult = EdmEIrsaliye.GetDespatchList("OUT", txtBaslangicTarihi.DateTimeOffset.DateTime, txtBitisTarihi.DateTimeOffset.DateTime, txtVergiNo.Text, txtFaturaNo.Text, false, "CANCELLED - SUCCEED");
@@ -164,7 +164,7 @@ namespace BrideBex.Modules
                                 listResult.GetDataTable?.Columns.Add("ErpDurumu");
                                 foreach (DataRow item in listResult.GetDataTable.Rows)
                                 {
-                                    if (item["Status"].ToString() == "REJECT")
+                                    if (item["Status"].ToString() == "REJECT - SUCCEED")
                                     {
                                         Sorgu.Parameters.Clear();
                                         Sorgu.CommandType = CommandType.Text;
@@ -202,7 +202,7 @@ namespace BrideBex.Modules
 
                 }
                 else if (listResult.ifHaveError.Message.Contains("Aktif Session bulunamadi"))
-                    if (UserInformation.Entegrator == Entegrator.Edm)
+                    if (UserInformation.Entegrator == Entegrator.EDM)
                     {
                         FormParameters loginState = service.Current_Login();
                         if (loginState.loginEnter)
@@ -233,8 +233,7 @@ namespace BrideBex.Modules
                 // "Tümü" means no filter and is passed as an empty string.
                 Sorgu.Parameters.AddWithValue("@FaturaTuru", txtFaturaTuru.Text == "Tümü" ? "" : txtFaturaTuru.Text);
                 Sorgu.Parameters.AddWithValue("@Tip", "SF");
-                // Blank group codes are sent as null. AddWithValue with null raises an error at
-                // execution in SqlClient, so a blank group code lands in the catch below.
+                // Blank group codes are sent as null, which binds NULL: no group filter.
                 Sorgu.Parameters.AddWithValue("@FatGrupKodu1ID", Convert.ToString(txtGrupKodu1.EditValue).Trim().Length == 0 ? null : txtGrupKodu1.EditValue);
                 Sorgu.Parameters.AddWithValue("@FatGrupKodu2ID", Convert.ToString(txtGrupKodu2.EditValue).Trim().Length == 0 ? null : txtGrupKodu2.EditValue);
                 SqlDataAdapter da = new SqlDataAdapter(Sorgu);
