@@ -8,4 +8,4 @@ dotnet build BrideBex.slnx -v q
 export DATA=.data/test
 scripts/stubs.sh start --fresh
 trap 'scripts/stubs.sh stop' EXIT
-xvfb-run -a -s "-screen 0 1280x900x24" dotnet test BrideBex.slnx --no-build
+xvfb-run -a -s "-screen 0 1280x900x24" dotnet test BrideBex.slnx --no-build --logger "console;verbosity=normal"

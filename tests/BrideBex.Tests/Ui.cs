@@ -13,7 +13,8 @@ namespace BrideBex.Tests
     public static class Ui
     {
         public static readonly List<string> Shown = new List<string>();
-        static Timer timer;
+        // xunit runs tests on pool threads, and a Timer ticks only in its own thread's message loop.
+        [ThreadStatic] static Timer timer;
         static Action<Form> cevap;
 
         /// <summary>
