@@ -204,3 +204,22 @@ INSERT INTO StokBirimleri (StokKod, BirimKodu, Payda) VALUES
 
 INSERT INTO StokFiyatlari (StokID, Tip, Sira, Fiyat) VALUES
   (1, 'A', 1, 10), (1, 'S', 1, 15), (2, 'A', 1, 20), (2, 'S', 1, 30), (3, 'A', 1, 100), (3, 'S', 1, 140);
+
+-- A draft e-invoice and a draft despatch to Tedarik Ltd. Şti., as the ERP's invoice entry leaves them
+-- for the e-Dönüşüm screen (not sent yet, no GIB number).
+INSERT INTO Fatura (SubeID, FaturaTuru, FaturaTipi, FaturaNo, FaturaTarihi, CariID, CariIsim, CariVergiNumarasi, CariAdres, CariIl, CariIlce,
+  CariUlke, Toplam, AraToplam, HesaplananKdv, GenelToplam, EBelge, GibBelgeTipi, GibBelgeTuru, GibBelge, GibPostaKutusu, KayitYapanKullanici) VALUES
+  (1, 'SF', 'F', 'SF900001', strftime('%Y-%m-%d 00:00:00.000','now','localtime'), 1, 'Tedarik Ltd. Şti.', '9876543210',
+   'Kızılay Mah. Atatürk Bulvarı No:10', 'Ankara', 'Çankaya', 'Türkiye', 150, 150, 30, 180, 1, 'E-FATURA', 'TEMELFATURA', 'SATIS',
+   'urn:mail:defaultpk@tedarik.com.tr', 'admin'),
+  (1, 'SI', 'I', 'SI900001', strftime('%Y-%m-%d 00:00:00.000','now','localtime'), 1, 'Tedarik Ltd. Şti.', '9876543210',
+   'Kızılay Mah. Atatürk Bulvarı No:10', 'Ankara', 'Çankaya', 'Türkiye', 150, 150, 30, 180, 1, 'TEMELIRSALIYE', '', 'IRSALIYE',
+   'urn:mail:defaultpk@tedarik.com.tr', 'admin');
+
+INSERT INTO StokHareketleri (UstID, SubeID, StokID, StokKod, StokIsim, IslemTarihi, BelgeNo, BelgeTipi, Tip, GC, Sira, Miktar, Birim,
+  TemelMiktar, TemelBirim, Fiyat, Tutar, Kdv, KdvDahil, KdvliBirimFiyat, KdvliTutar, IndirimliTutar, KdvTutari, KdvliIndirimliTutar,
+  KdvsizBirimFiyat, KdvsizIndirimliBirimFiyat) VALUES
+  (1, 1, 1, 'STK001', 'Tükenmez Kalem', strftime('%Y-%m-%d 00:00:00.000','now','localtime'), 'SF900001', 'Fatura', 'SF', 'C', 1, 10, 'ADET',
+   10, 'ADET', 15, 150, 20, 'Hariç', 18, 180, 150, 30, 180, 15, 15),
+  (2, 1, 1, 'STK001', 'Tükenmez Kalem', strftime('%Y-%m-%d 00:00:00.000','now','localtime'), 'SI900001', 'İrsaliye', 'SI', 'C', 1, 10, 'ADET',
+   10, 'ADET', 15, 150, 20, 'Hariç', 18, 180, 150, 30, 180, 15, 15);
