@@ -152,6 +152,9 @@ namespace DevExpress.XtraEditors
             tb.Multiline = true;
             tb.ScrollBars = ScrollBars.Vertical;
         }
+
+        // Mono, içteki TextBox'ı oluştururken tek satır yüksekliğine indirir; yerleşim yeniden yapılır.
+        protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
     }
 
     public class ButtonEdit : TextEdit

@@ -251,6 +251,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Dgv == null || baslatiliyor) return;
             esitleniyor = true;
             var tablo = Tablo;
+            // Bağlıyken eklenen her sütunda Mono yeniden bağlar ve eski yatay kaydırma konumuyla
+            // (artık olmayan sütunlarla) hemen çizer: sütunlar bağ çözülmüşken kurulur.
+            Dgv.DataSource = null;
             Dgv.Columns.Clear();
             foreach (var c in GorunenKolonlar())
             {
@@ -260,6 +263,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Dgv.Columns.Add(dc);
             }
             Dgv.ReadOnly = !OptionsBehavior.Editable;
+            Dgv.DataSource = grid.DataSource;
+            if (KutuluSecim) Dgv.ClearSelection();
             esitleniyor = false;
             Ayarla();
         }
@@ -277,7 +282,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (Columns.Count == 0 && tablo != null)
                 Columns.AddRange(tablo.Columns.Cast<DataColumn>().Select((k, i) => new GridColumn { FieldName = k.ColumnName, Caption = k.Caption, visibleIndex = i }).ToArray());
             Yenile();
-            Dgv.DataSource = grid.DataSource;
             odak = DataRowCount > 0 ? 0 : GridControl.InvalidRowHandle;
             oncekiSecim = GetSelectedRows();
         }

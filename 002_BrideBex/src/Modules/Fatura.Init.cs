@@ -616,7 +616,7 @@ namespace BrideBex.Modules
             this.colTaslakFaturaNo.OptionsColumn.AllowEdit = false;
             this.colTaslakFaturaNo.Visible = true;
             this.colTaslakFaturaNo.VisibleIndex = 0;
-            this.colTaslakFaturaNo.Width = 110;
+            this.colTaslakFaturaNo.Width = 90;
             // 
             // colTaslakFaturaTarihi
             // 
@@ -626,7 +626,7 @@ namespace BrideBex.Modules
             this.colTaslakFaturaTarihi.OptionsColumn.AllowEdit = false;
             this.colTaslakFaturaTarihi.Visible = true;
             this.colTaslakFaturaTarihi.VisibleIndex = 1;
-            this.colTaslakFaturaTarihi.Width = 90;
+            this.colTaslakFaturaTarihi.Width = 80;
             // 
             // colTaslakCariIsim
             // 
@@ -636,7 +636,7 @@ namespace BrideBex.Modules
             this.colTaslakCariIsim.OptionsColumn.AllowEdit = false;
             this.colTaslakCariIsim.Visible = true;
             this.colTaslakCariIsim.VisibleIndex = 2;
-            this.colTaslakCariIsim.Width = 180;
+            this.colTaslakCariIsim.Width = 120;
             // 
             // colTaslakVergiNo
             // 
@@ -646,7 +646,7 @@ namespace BrideBex.Modules
             this.colTaslakVergiNo.OptionsColumn.AllowEdit = false;
             this.colTaslakVergiNo.Visible = true;
             this.colTaslakVergiNo.VisibleIndex = 3;
-            this.colTaslakVergiNo.Width = 100;
+            this.colTaslakVergiNo.Width = 90;
             // 
             // colTaslakGenelToplam
             // 
@@ -656,7 +656,7 @@ namespace BrideBex.Modules
             this.colTaslakGenelToplam.OptionsColumn.AllowEdit = false;
             this.colTaslakGenelToplam.Visible = true;
             this.colTaslakGenelToplam.VisibleIndex = 4;
-            this.colTaslakGenelToplam.Width = 100;
+            this.colTaslakGenelToplam.Width = 80;
             // 
             // colTaslakGibFaturaNo
             // 
@@ -666,7 +666,7 @@ namespace BrideBex.Modules
             this.colTaslakGibFaturaNo.OptionsColumn.AllowEdit = false;
             this.colTaslakGibFaturaNo.Visible = true;
             this.colTaslakGibFaturaNo.VisibleIndex = 5;
-            this.colTaslakGibFaturaNo.Width = 130;
+            this.colTaslakGibFaturaNo.Width = 110;
             // 
             // colTaslakGibBelgeTipi
             // 
@@ -676,7 +676,7 @@ namespace BrideBex.Modules
             this.colTaslakGibBelgeTipi.OptionsColumn.AllowEdit = false;
             this.colTaslakGibBelgeTipi.Visible = true;
             this.colTaslakGibBelgeTipi.VisibleIndex = 6;
-            this.colTaslakGibBelgeTipi.Width = 90;
+            this.colTaslakGibBelgeTipi.Width = 80;
             // 
             // colTaslakGibFaturaSeri
             // 
@@ -687,7 +687,7 @@ namespace BrideBex.Modules
             this.colTaslakGibFaturaSeri.OptionsColumn.AllowEdit = true;
             this.colTaslakGibFaturaSeri.Visible = true;
             this.colTaslakGibFaturaSeri.VisibleIndex = 7;
-            this.colTaslakGibFaturaSeri.Width = 80;
+            this.colTaslakGibFaturaSeri.Width = 70;
             // 
             // colTaslakGibBelge
             // 
