@@ -13,6 +13,7 @@ Protocol: every call is a POST with a JSON body and answers JSON; an error answe
   /arsiv        {session, belgeNo, arsiv}            -> {sayi}   (moves the user's side in/out)
   /iptal        {session, belgeNo}                   -> {sayi}   (e-archive invoice, 0 if not)
   /test/expire  {kullanici} (or {} for all)          -> {sayi}   (ends sessions, for tests)
+A new data folder starts with seed/gelen-fatura.xml, an invoice from tedarik to demo dated that day.
 A call without a live session answers "Aktif Session bulunamadi"; a session ends after
 --session-minutes (30) unused. The sender's VKN in the UBL must be the user's. A document sent
 again with the same sender and number replaces the earlier one.
@@ -237,4 +238,11 @@ if __name__ == "__main__":
     a = ap.parse_args()
     with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "users.json"), encoding="utf-8") as f:
         kullanicilar = json.load(f)
-    ThreadingHTTPServer(("127.0.0.1", a.port), sunucu(Depo(a.data, kullanicilar, a.session_minutes))).serve_forever()
+    depo = Depo(a.data, kullanicilar, a.session_minutes)
+    if not any(depo.belgeler()):  # a new data folder: seed/gelen-fatura.xml from tedarik waits in demo's IN list, dated today
+        with open(os.path.join(os.path.dirname(os.path.abspath(__file__)), "seed", "gelen-fatura.xml"), encoding="utf-8") as f:
+            xml = re.sub(r"(<cbc:IssueDate>)[^<]*", r"\g<1>" + datetime.date.today().isoformat(), f.read())
+        depo.gonder({"session": depo.login({"kullanici": "tedarik", "sifre": kullanicilar["tedarik"]["sifre"]})["session"], "tur": "FATURA",
+                     "xml": xml, "gondericiMail": "urn:mail:defaultgb@tedarik.com.tr", "aliciMail": "urn:mail:defaultpk@demo.com.tr"})
+        oturumlar.clear()
+    ThreadingHTTPServer(("127.0.0.1", a.port), sunucu(depo)).serve_forever()
