@@ -352,7 +352,7 @@ namespace BRIRODOR
                         }
                         if (Convert.ToDecimal(dataTable.Rows[i]["Otv"]) > 0)
                         {
-                            OTVTutari += Convert.ToDecimal(string.Format("{0:N" + stokParametre.OndalikFiyat + "}", Convert.ToDecimal(dataTable.Rows[i]["Otv"])));
+                            OTVTutari += Convert.ToDecimal(string.Format("{0:N" + stokParametre.OndalikFiyat + "}", Convert.ToDecimal(dataTable.Rows[i]["OtvTutari"])));
                         }
                     }
                 }
@@ -449,7 +449,7 @@ namespace BRIRODOR
                             }
                             if (Convert.ToDecimal(dataTable.Rows[i]["Otv"]) > 0)
                             {
-                                OTVTutari += Convert.ToDecimal(string.Format("{0:N" + stokParametre.OndalikFiyat + "}", Convert.ToDecimal(dataTable.Rows[i]["Otv"])));
+                                OTVTutari += Convert.ToDecimal(string.Format("{0:N" + stokParametre.OndalikFiyat + "}", Convert.ToDecimal(dataTable.Rows[i]["OtvTutari"])));
                             }
                         }
                     }
@@ -1333,7 +1333,7 @@ namespace BRIRODOR
         {
             var timeSpan = HumanReadableTimeSpanHelper.Parse(ReminderInfo);
             var distanceTimeSpan = timeSpan.ToString();
-            var timeBeforeStart = StartDate.Subtract(timeSpan).ToString("MM/dd/yyyy hh:mm:ss");
+            var timeBeforeStart = StartDate.Subtract(timeSpan).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             Sorgu.Parameters.Clear();
             Sorgu.CommandType = CommandType.StoredProcedure;
             Sorgu.CommandText = "p_AppointmentsInsert";

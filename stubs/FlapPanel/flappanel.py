@@ -4,6 +4,7 @@ BRIRODOR.Controllers.FlapKontrolPaneli calls on localhost:8080.
 
 Answers from its data file (companies, their databases' connection strings, users):
   GET /tools/ConnectionString/{db}              -> the connection string as a JSON string literal
+                                                   (every answer is UTF-8 text, non-ASCII not escaped)
   GET /Company/GetAllCompany                    -> JSON list of Sirket
   GET /user/login/{user}/{password}/{companyId} -> JSON SirketBilgileri; a wrong user, password or
                                                    company gets 401 with "{}", which Login reads as
@@ -19,7 +20,7 @@ class Panel(BaseHTTPRequestHandler):
     veri = {}
 
     def cevap(self, kod, govde):
-        metin = json.dumps(govde).encode("utf-8")
+        metin = json.dumps(govde, ensure_ascii=False).encode("utf-8")
         self.send_response(kod)
         self.send_header("Content-Type", "application/json; charset=utf-8")
         self.send_header("Content-Length", str(len(metin)))

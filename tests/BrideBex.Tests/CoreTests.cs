@@ -166,10 +166,10 @@ namespace BrideBex.Tests
         [Fact]
         public void AppointmentsInsert_Delete()
         {
-            DateTime bas = DateTime.Today.AddDays(1).AddHours(10);
+            DateTime bas = new DateTime(2026, 12, 15, 14, 30, 0);
             int id = SelveNia.AppointmentsInsert(sorgu, 0, bas, bas.AddHours(1), false, "Tahsilat", "", "", 0, 0, 1, "", "15 minutes", "", "", "", "", "SF-1", "F");
             Assert.True(id > 0);
-            Assert.Contains("TimeBeforeStart=\"00:15:00\"", (string)Deger("select ReminderInfo from Appointments where ID = @p0", id));
+            Assert.Contains("AlertTime=\"12/15/2026 14:15:00\" TimeBeforeStart=\"00:15:00\"", (string)Deger("select ReminderInfo from Appointments where ID = @p0", id));
             Assert.Equal(1, SelveNia.AppointmentsDelete(sorgu, "SF-1", "F"));
         }
 

@@ -15,8 +15,11 @@ namespace BrideBex.Tests
         readonly FlapKontrolPaneli panel = new FlapKontrolPaneli();
 
         [Fact]
-        public void GetConnectionString() =>
+        public void GetConnectionString()
+        {
             Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=DEMO;User ID=sa;Password=sa", panel.GetConnectionString("DEMO"));
+            Assert.Equal("Data Source=127.0.0.1,14330;Initial Catalog=YEDEK;User ID=sa;Password=Şifre1", panel.GetConnectionString("YEDEK"));
+        }
 
         [Fact]
         public async Task GetAllCompany()

@@ -132,6 +132,19 @@ namespace BrideBex.Tests
         }
 
         [Fact]
+        public void Otv_AltToplamSatirlarinOtvTutariniToplar()
+        {
+            var p = new GenelParametre { OtvKullan = true };
+            var t = Kalemler.Tablo().Ekle("STK001", 200, 1, 20, false);
+            t.Rows[0]["Otv"] = 25m;
+            DataTable satirlar = SelveNia.FaturaKalemDetayHesapla(t, p, sorgu);
+            Assert.Equal(50m, (decimal)satirlar.Rows[0]["OtvTutari"]);
+            Assert.Equal(50m, Convert.ToDecimal(SelveNia.AltToplamlariHesapla(satirlar, 0, p).txtOtvTutari));
+            satirlar.Columns.Add(new DataColumn("Iptal", typeof(bool)) { DefaultValue = false });
+            Assert.Equal(50m, Convert.ToDecimal(SelveNia.AltToplamlariHesaplaHizli(satirlar, 0, p).txtOtvTutari));
+        }
+
+        [Fact]
         public void GenelIndirimManager_DegisenSatiriYenidenHesaplar()
         {
             var liste = new BindingList<HesaplamaSatiriViewModel>();

@@ -106,23 +106,23 @@ namespace BrideBex.Controllers
                 Il = S(cari, "Il") != "" ? S(cari, "Il") : S(fat, "CariIl"),
                 Ulke = S(cari, "Ulke") != "" ? S(cari, "Ulke") : S(fat, "CariUlke"),
                 Telefon = S(cari, "Telefon1", "CepTelefonu"),
-                EPosta = S(cari, "Email", "EMail", "EPosta", "Mail"),
-                Mail = S(fat, "GibPostaKutusu") != "" ? S(fat, "GibPostaKutusu") : S(cari, "MailKutusu", "GibPostaKutusu")
+                EPosta = S(cari, "Mail"),
+                Mail = S(fat, "GibPostaKutusu") != "" ? S(fat, "GibPostaKutusu") : S(cari, "MailKutusu")
             };
 
             DataTable dtFirma = Tablo(Sorgu, "select * from Firma");
             DataRow firma = dtFirma.Rows.Count > 0 ? dtFirma.Rows[0] : null;
             b.Gonderici = new Taraf
             {
-                VergiNo = S(firma, "VergiNumarasi", "VergiNo", "VKN", "TCKimlikNo"),
-                Unvan = S(firma, "FirmaAdi", "Unvan", "FirmaIsim", "Isim"),
+                VergiNo = S(firma, "VergiNo"),
+                Unvan = S(firma, "Unvan"),
                 VergiDairesi = S(firma, "VergiDairesi"),
                 Adres = S(firma, "Adres"),
                 Ilce = S(firma, "Ilce"),
                 Il = S(firma, "Il"),
                 Ulke = S(firma, "Ulke"),
-                Telefon = S(firma, "Telefon", "Telefon1"),
-                EPosta = S(firma, "Mail", "Email", "EPosta"),
+                Telefon = S(firma, "Telefon1"),
+                EPosta = S(firma, "Mail"),
                 Mail = S(firma, "GibPostaKutusu", "Mail")
             };
 
