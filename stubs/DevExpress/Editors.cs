@@ -199,6 +199,8 @@ namespace DevExpress.XtraEditors
         public RepositoryItemComboBox Properties => (RepositoryItemComboBox)properties;
         public event CancelEventHandler QueryPopUp;
         public override object EditValue { get => cb.SelectedIndex >= 0 ? cb.SelectedItem : cb.Text; set => base.EditValue = value; }
+        // Mono, metin değişince seçili öğeyi bırakmaz; bırakılmazsa aynı öğe yeniden seçilince metin gelmez.
+        public override string Text { get => base.Text; set { if (cb.SelectedIndex >= 0 && value != cb.GetItemText(cb.SelectedItem)) cb.SelectedIndex = -1; base.Text = value; } }
     }
 
     /// <summary>İşaretli seçimli açılır liste: DataSource satırları DisplayMember ile gösterilir;

@@ -72,7 +72,7 @@ namespace BrideBex.Tests
         void SayacDoldur(string tip, string seri)
         {
             Al<ComboBoxEdit>("txtSayacTipi").Text = tip;
-            Al<ComboBoxEdit>("txtYil").Text = DateTime.Now.Year.ToString();
+            Al<ComboBoxEdit>("txtYil").Controls.OfType<ComboBox>().Single().SelectedIndex = 0;   // this year, picked from the list
             Al<TextEdit>("txtSeri").Text = seri;
             Al<TextEdit>("txtFaturaNo").Text = seri + DateTime.Now.Year + "000000001";
             Al<ButtonEdit>("txtXSLTAdi").Text = "fatura.xslt";
@@ -120,6 +120,12 @@ namespace BrideBex.Tests
 
             Assert.Equal(1, Sayaclar.DataRowCount);
             Assert.Equal("ABD", Sayaclar.GetRowCellValue(0, "Seri"));
+
+            // The form is cleared after a save; the same year picked again is saved with the next counter.
+            SayacDoldur("E-ARŞİV", "EAR");
+            Cagir("btnSayacKaydet_Click", null, EventArgs.Empty);
+            Assert.Equal(2, Sayaclar.DataRowCount);
+            Assert.All(new[] { 0, 1 }, i => Assert.Equal(DateTime.Now.Year, Convert.ToInt32(Sayaclar.GetRowCellValue(i, "Yil"))));
         }
 
         [Fact]

@@ -9,6 +9,7 @@ using MineTra.Genel;
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
@@ -23,20 +24,8 @@ namespace BrideBex.Tests
     /// </summary>
     public class BelgeTests
     {
-        public const string Xslt = @"<?xml version=""1.0"" encoding=""UTF-8""?>
-<xsl:stylesheet version=""1.0"" xmlns:xsl=""http://www.w3.org/1999/XSL/Transform""
-  xmlns:cac=""urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2""
-  xmlns:cbc=""urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2"">
-  <xsl:template match=""/"">
-    <html><head><meta charset=""utf-8""/></head><body>
-      <h1>BELGE <xsl:value-of select=""/*/cbc:ID""/></h1>
-      <p>ETTN <xsl:value-of select=""/*/cbc:UUID""/></p>
-      <xsl:for-each select=""//cac:Party""><p><xsl:value-of select=""cac:PartyName/cbc:Name""/> (<xsl:value-of select=""cac:PartyIdentification/cbc:ID""/>)</p></xsl:for-each>
-      <table><xsl:for-each select=""//cac:InvoiceLine | //cac:DespatchLine""><tr><td><xsl:value-of select=""cac:Item/cbc:Name""/></td><td><xsl:value-of select=""cbc:InvoicedQuantity | cbc:DeliveredQuantity""/></td><td><xsl:value-of select=""cbc:LineExtensionAmount""/></td></tr></xsl:for-each></table>
-      <p>ÖDENECEK <xsl:value-of select=""//cac:LegalMonetaryTotal/cbc:PayableAmount""/></p>
-    </body></html>
-  </xsl:template>
-</xsl:stylesheet>";
+        /// <summary>The XSLT shipped with the program (app/belge.xslt).</summary>
+        public static readonly string Xslt = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belge.xslt"));
 
         public static readonly SirketBilgileri Sirket = new SirketBilgileri { SirketID = 1, SirketAdi = "Demo Ticaret A.Ş.", VeritabaniAdi = "DEMO", KullaniciID = 1, KullaniciAdi = "admin", SubeID = 1, Parametreler = new SirketParametreleri { EFaturaKullan = true, EIrsaliyeKullan = true } };
         readonly SqlConnection Baglanti = TestDb.Open("DOC_BELGE");
@@ -122,20 +111,7 @@ namespace BrideBex.Tests
             Assert.Equal("9876543210", u.AccountingCustomerParty.Party.PartyIdentification[0].ID.Value);
             Assert.Equal(180m, u.LegalMonetaryTotal.PayableAmount.Value);
             Assert.Equal("C62", u.InvoiceLine.Single().InvoicedQuantity.unitCode);
-            Assert.Equal(Xslt, Encoding.UTF8.GetString(u.AdditionalDocumentReference.Single(d => d.DocumentType.Value == "XSLT").Attachment.EmbeddedDocumentBinaryObject.Value));
-        }
-
-        [Fact]
-        public void OnizlemeXsltIlePdfOlur()
-        {
-            Sayac("TSD", "E-FATURA", "1");
-            Models.Fatura f = HelperTools.CreateInvoice(Sorgu, Taslak(Sorgu, Baglanti), "TSD");
-            string html = Onizleme("SATIS", HelperTools.CreateInvoiceUBL(f).Serialize());
-            Assert.Contains("BELGE " + f.FaturaNo, html);
-            Assert.Contains("Tedarik Ltd. Şti.", html);
-            Assert.Contains("ÖDENECEK 180", html);
-            byte[] pdf = new NReco.PdfGenerator.HtmlToPdfConverter().GeneratePdf(html);
-            Assert.Equal("%PDF", Encoding.ASCII.GetString(pdf, 0, 4));
+            Assert.Equal(Xslt.Trim(), Encoding.UTF8.GetString(u.AdditionalDocumentReference.Single(d => d.DocumentType.Value == "XSLT").Attachment.EmbeddedDocumentBinaryObject.Value));
         }
 
         [Fact]

@@ -8,12 +8,14 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
+using DevExpress.XtraPdfViewer;
 using IDUtils.Genel;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Text;
@@ -112,6 +114,67 @@ namespace BrideBex.Tests
 
         static void Tikla(Fatura ekran, string dugme) => Ekran.Cagir(ekran, dugme + "_Click", null, EventArgs.Empty);
 
+        /// <summary>
+        /// A draft to Tedarik (SelveNia.FaturaKaydet) and this year's counter of the series, next number 5, with the
+        /// shipped XSLT; the draft is listed on Fatura Taslakları and ticked, which fills the default series.
+        /// </summary>
+        Fatura TaslakSecili(string seri)
+        {
+            Sql("insert into GibFaturaSayaci (SayacTipi, Seri, FaturaNo, XSLT, XSLTDosyaAdi, Yil) values ('E-FATURA', @p0, '5', @p1, 'belge.xslt', @p2)", seri, BelgeTests.Xslt, DateTime.Today.Year);
+            UserInformation.EFaturaSeri = seri;
+            int id = BelgeTests.Taslak(sorgu, baglanti);
+            Fatura ekran = Ac(FaturaTur.FaturaTaslak, (string)Sql("select FaturaNo from Fatura where FaturaID = @p0", id));
+            Tikla(ekran, "btnSorgula");
+            GridView gv = Ekran.Al<GridView>(ekran, "gvTaslak");
+            gv.SelectRow(0);
+            gv.FocusedRowHandle = 0;
+            Assert.Equal(seri, gv.GetRowCellValue(0, "GibFaturaSeri"));
+            return ekran;
+        }
+
+        [Fact]
+        public void Gonder_TaslakSayacinNumarasiylaGider()
+        {
+            Fatura ekran = TaslakSecili("UGN");
+            Tikla(ekran, "btnGonder");
+            string no = "UGN" + DateTime.Today.Year + "000000005";
+            FrmDurumMesaj durum = Application.OpenForms.OfType<FrmDurumMesaj>().Last();
+            Assert.Equal("1", durum.lblBasarili.Text);
+            durum.Close();
+            DataRow giden = Liste(Ac(FaturaTur.GidenFatura, no)).Rows.Cast<DataRow>().Single();
+            Assert.Equal(giden["ETTN"], Sql("select ETTN from Fatura where GibBelgeNo = @p0 and GibGonderimDurumu = 1", no));
+            Assert.Equal("6", Sql("select FaturaNo from GibFaturaSayaci where Seri = 'UGN'"));
+        }
+
+        /// <summary>The previewed number, and a PDF with text laid out (the XSLT's page, not an empty one) in the viewer.</summary>
+        static void Onizlenen(Fatura ekran, string no)
+        {
+            Assert.Empty(Ui.Shown);
+            Assert.Equal(no, Ekran.Al<LabelControl>(ekran, "lblFaturaNo").Text);
+            string yol = Path.GetTempFileName();
+            Ekran.Al<PdfViewer>(ekran, "pdfViewer").SaveDocument(yol);
+            string pdf = Encoding.ASCII.GetString(File.ReadAllBytes(yol));
+            File.Delete(yol);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("/FontFile2", pdf);
+        }
+
+        [Fact]
+        public void Onizleme_TaslakVeGidenSatiri()
+        {
+            Fatura ekran = TaslakSecili("UON");
+            string no = "UON" + DateTime.Today.Year + "000000005";
+            Ekran.Cagir(ekran, "gvTaslak_RowClick", null, null);
+            Onizlenen(ekran, no);
+            Tikla(ekran, "btnGonder");
+            Application.OpenForms.OfType<FrmDurumMesaj>().Last().Close();
+            Fatura giden = Ac(FaturaTur.GidenFatura, no);
+            Liste(giden);
+            IlkSatiriSec(giden);
+            Ekran.Cagir(giden, "gvFatura_RowClick", null, null);
+            Onizlenen(giden, no);
+        }
+
         [Fact]
         public void Taslak_BosGrupKoduFiltresizListeler()
         {
@@ -154,12 +217,16 @@ namespace BrideBex.Tests
             Assert.Equal("SENKRONİZE EDİLMEDİ", Liste(Ac(FaturaTur.GidenFatura, reddedilen.No)).Rows[0]["ErpDurumu"]);
 
             var iptal = Gonder("demo", "EARSIVFATURA", "10000000146");
-            Istek("iptal", new JObject { ["session"] = Oturum("demo"), ["belgeNo"] = iptal.No });
+            ErpFaturasi("UIG0001", "SF", iptal.No, iptal.Ettn);
+            Fatura giden = Ac(FaturaTur.GidenFatura, iptal.No);
+            Liste(giden);
+            IlkSatiriSec(giden);
+            Tikla(giden, "btnIptal");
             Fatura iptaller = Ac(FaturaTur.GidenIptaller, iptal.No);
             Assert.Equal("SENKRONİZE EDİLMEDİ", Liste(iptaller).Rows[0]["ErpDurumu"]);
-            ErpFaturasi("UIG0001", "SF", iptal.No, iptal.Ettn);
-            Sql("update Fatura set GibFaturaDurumu = 1 where FaturaNo = 'UIG0001'");
-            Assert.Equal("SENKRONİZE EDİLDİ", Liste(iptaller).Rows[0]["ErpDurumu"]);
+            IlkSatiriSec(iptaller);
+            Tikla(iptaller, "btnSenkronizeEt");
+            Assert.Equal("SENKRONİZE EDİLDİ", ((DataTable)Ekran.Al<GridControl>(iptaller, "grFatura").DataSource).Rows[0]["ErpDurumu"]);
         }
 
         [Fact]
@@ -195,6 +262,12 @@ namespace BrideBex.Tests
             DataRow satir = ((DataTable)Ekran.Al<GridControl>(ekran, "grFatura").DataSource).Rows[0];
             Assert.Equal("REJECT - SUCCEED", satir["Status"]);
             Assert.Contains("Fiyat hatalı", (string)satir["Durum"]);
+
+            // A second reply is refused by the integrator: the error is shown and the wait form closed.
+            IlkSatiriSec(ekran);
+            Tikla(ekran, "btnRed");
+            Assert.Contains(Ui.Shown, s => s.StartsWith("HATA"));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Visible && f.Controls.OfType<Label>().Any(l => l.Text == "Fatura Yanıtlanıyor..."));
         }
 
         [Fact]

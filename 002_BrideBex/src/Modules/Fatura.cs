@@ -164,7 +164,7 @@ namespace BrideBex.Modules
                                 listResult.GetDataTable?.Columns.Add("ErpDurumu");
                                 foreach (DataRow item in listResult.GetDataTable.Rows)
                                 {
-                                    if (item["Status"].ToString() == "REJECT - SUCCEED")
+                                    if (item["Status"].ToString() == "REJECT - SUCCEED" || item["Status"].ToString() == "CANCELLED - SUCCEED")
                                     {
                                         Sorgu.Parameters.Clear();
                                         Sorgu.CommandType = CommandType.Text;
@@ -178,7 +178,7 @@ namespace BrideBex.Modules
                                         else
                                             item["ErpDurumu"] = "SENKRONİZE EDİLMEDİ";
                                     }
-                                    if (item["Status"].ToString() == "SEND - FAILED" || item["Status"].ToString() == "CANCELLED - SUCCEED")
+                                    if (item["Status"].ToString() == "SEND - FAILED")
                                     {
                                         Sorgu.Parameters.Clear();
                                         Sorgu.CommandType = CommandType.Text;
@@ -368,17 +368,26 @@ namespace BrideBex.Modules
             FrmRedAciklama frmSender = (FrmRedAciklama)sender;
             if (frmSender.Onaylandi)
             {
-                // No try/finally here: an exception while sending leaves the wait form open and
-                // escapes the FormClosing handler.
-                SplashScreenManager.ShowDefaultWaitForm("Lütfen Bekleyiniz!!", "Fatura Yanıtlanıyor...");
-                foreach (int SelectedRow in frmSender.gvListe.GetSelectedRows())
+                try
                 {
-                    // A reason left blank is sent as an empty string.
-                    service.SendInvoiceResponseWithServerSign_RED(frmSender.gvListe.GetRowCellValue(SelectedRow, "FaturaNo").ToString(), frmSender.gvListe.GetRowCellValue(SelectedRow, "Aciklama").ToString());
+                    SplashScreenManager.ShowDefaultWaitForm("Lütfen Bekleyiniz!!", "Fatura Yanıtlanıyor...");
+                    foreach (int SelectedRow in frmSender.gvListe.GetSelectedRows())
+                    {
+                        // A reason left blank is sent as an empty string.
+                        service.SendInvoiceResponseWithServerSign_RED(frmSender.gvListe.GetRowCellValue(SelectedRow, "FaturaNo").ToString(), frmSender.gvListe.GetRowCellValue(SelectedRow, "Aciklama").ToString());
+                    }
+                    SplashScreenManager.CloseForm();
+                    new FrmTamam("Red Yanıtı Gönderildi...").ShowDialog();
+                    btnSorgula_Click(null, null);
                 }
-                SplashScreenManager.CloseForm();
-                new FrmTamam("Red Yanıtı Gönderildi...").ShowDialog();
-                btnSorgula_Click(null, null);
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                finally
+                {
+                    SplashScreenManager.CloseForm();
+                }
             }
         }
         #endregion
