@@ -16,6 +16,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace BRIRODOR
@@ -134,7 +135,7 @@ namespace BRIRODOR
         }
         public static string KisitOlustur(DataTable table, string tip)
         {
-            string kisit = table.AsEnumerable().Select(row => row[tip].ToString()).Aggregate((s1, s2) => s1 + ("," + s2));
+            string kisit = table.AsEnumerable().Select(row => row[tip].ToString()).DefaultIfEmpty("").Aggregate((s1, s2) => s1 + ("," + s2));
             return kisit;
         }
         public static DataTable FaturaKalemDetayHesapla(DataTable dt, GenelParametre stokParametre, SqlCommand Sorgu)
@@ -323,7 +324,7 @@ namespace BRIRODOR
                         if (dataTable.Rows[i]["TevkifatPay"].ToString().Length > 0) TevkifatPay = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPay"].ToString());
                         decimal TevkifatPayda = 0;
                         if (Convert.ToString(dataTable.Rows[i]["TevkifatPayda"].ToString()).Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
-                        decimal KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                        decimal KdvTutarim = 0;
                         if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
                         if (TevkifatPay > 0 && TevkifatPayda > 0)
                         {
@@ -337,13 +338,13 @@ namespace BRIRODOR
                         if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));//İskonto Tutarı 
                         if (dataTable.Rows[i]["KdvDahil"].ToString() == "Dahil")
                         {
-                            HesaplananKdv += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat)); //Hesaplanan Kdv Tutarı
+                            HesaplananKdv += KdvTutarim; //Hesaplanan Kdv Tutarı
 
                             toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat))), Convert.ToInt32(stokParametre.OndalikFiyat));
                         }
                         else
                         {
-                            HesaplananKdv += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                            HesaplananKdv += KdvTutarim;
                         }
                         if (dataTable.Rows[i]["Kur"].ToString().Trim().Length > 0)
                         {
@@ -396,6 +397,7 @@ namespace BRIRODOR
             }
             catch (Exception)
             {
+                throw;
             }
             return veriler;
         }
@@ -420,7 +422,7 @@ namespace BRIRODOR
                             if (dataTable.Rows[i]["TevkifatPay"].ToString().Length > 0) TevkifatPay = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPay"].ToString());
                             decimal TevkifatPayda = 0;
                             if (Convert.ToString(dataTable.Rows[i]["TevkifatPayda"].ToString()).Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
-                            decimal KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                            decimal KdvTutarim = 0;
                             if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
                             if (TevkifatPay > 0 && TevkifatPayda > 0)
                             {
@@ -434,13 +436,13 @@ namespace BRIRODOR
                             if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));//İskonto Tutarı 
                             if (dataTable.Rows[i]["KdvDahil"].ToString() == "Dahil")
                             {
-                                HesaplananKdv += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat)); //Hesaplanan Kdv Tutarı
+                                HesaplananKdv += KdvTutarim; //Hesaplanan Kdv Tutarı
 
                                 toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat))), Convert.ToInt32(stokParametre.OndalikFiyat));
                             }
                             else
                             {
-                                HesaplananKdv += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                                HesaplananKdv += KdvTutarim;
                             }
                             if (dataTable.Rows[i]["Kur"].ToString().Trim().Length > 0)
                             {
@@ -510,6 +512,7 @@ namespace BRIRODOR
             }
             catch (Exception)
             {
+                throw;
             }
             return veriler;
         }
@@ -605,6 +608,7 @@ namespace BRIRODOR
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                     var genel = new GenelToplamlarHesaplamaManager(calisankalemListesi);
                     FaturaGenelToplam toplam = genel.GenelToplamHesapla(indirim);
@@ -845,8 +849,8 @@ namespace BRIRODOR
                         Sorgu.Parameters.AddWithValue("@Aciklama", islem == FatIslem.Satis ? "SatisFaturasi | FATURAMIZ" : "AlisFaturasi | FATURAMIZ");
                         if (dovizhareketi > 0) Sorgu.Parameters.AddWithValue("@Kur", dovizhareketi / CanliKur);
                         else Sorgu.Parameters.AddWithValue("@Kur", 0);
-                        Sorgu.Parameters.AddWithValue("@DovizBorc", toplam.DovizGenelToplam);
-                        Sorgu.Parameters.AddWithValue("@DovizAlacak", 0);
+                        Sorgu.Parameters.AddWithValue("@DovizBorc", islem == FatIslem.Satis ? toplam.DovizGenelToplam : 0);
+                        Sorgu.Parameters.AddWithValue("@DovizAlacak", islem == FatIslem.Satis ? 0 : toplam.DovizGenelToplam);
                         Sorgu.Parameters.AddWithValue("@DovizID", DovizID);
                         Sorgu.Parameters.AddWithValue("@PlasiyerID", DBNull.Value);
                         Sorgu.Parameters.AddWithValue("@KayitYapanKullanici", Sirket.KullaniciAdi);
@@ -1288,7 +1292,9 @@ namespace BRIRODOR
             formul = formul.Replace("Aciklama5", "a5");
             formul = formul.Replace("Aciklama6", "a6");
             formul = formul.Replace("OzgulKutle", "OzgulKutle");
-
+            // Yalnız hesap derlenir: sayılar, a1-a6, OzgulKutle, + - * / % ve parantez.
+            if (!Regex.IsMatch(formul, @"^(\s|[-+*/%()]|\d+(\.\d+)?[mM]?\b|a[1-6]\b|OzgulKutle\b)*$"))
+                throw new ArgumentException("Formülde yalnız sayı, Aciklama1-6, OzgulKutle ve + - * / % ( ) olabilir: " + formul);
             codeBuilder.AppendLine("return Convert.ToString(" + formul + ");");
             codeBuilder.AppendLine("            }");
             codeBuilder.AppendLine("      }");
@@ -1310,10 +1316,12 @@ namespace BRIRODOR
                     {
                         stringBuilder.AppendLine(string.Format("{0}:{1} {2} {3}", error.Line, error.Column, error.ErrorNumber, error.ErrorText));
                     }
+                    throw new InvalidOperationException(stringBuilder.ToString());
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new InvalidOperationException("Formül hesaplanamadı: " + formul + Environment.NewLine + ex.Message, ex);
             }
             return filterInstance.FilterCountries(a1, a2, a3, a4, a5, a6, OzgulKutle);
         }

@@ -151,6 +151,9 @@ namespace BrideBex.Tests
         public void DynamicCodeExecute_Formul()
         {
             Assert.Equal((2.5m * 4m * 1.5m).ToString(), SelveNia.DynamicCodeExecute(2.5m, 4, 0, 0, 0, 0, 1.5m, "Aciklama1 * Aciklama2 * OzgulKutle"));
+            // Only arithmetic is compiled; a formula that does not compile says why.
+            Assert.Throws<ArgumentException>(() => SelveNia.DynamicCodeExecute(1, 0, 0, 0, 0, 0, 0, "Environment.MachineName"));
+            Assert.Contains("CS0019", Assert.Throws<InvalidOperationException>(() => SelveNia.DynamicCodeExecute(2, 0, 0, 0, 0, 0, 0, "Aciklama1 * 1.5")).Message);
         }
 
         [Fact]
