@@ -57,33 +57,36 @@ namespace DevExpress.Data
 
 namespace DevExpress.XtraSplashScreen
 {
-    /// <summary>Bekleme formu: ekranda küçük, beklemeyen bir form açar ve kapatır.</summary>
+    /// <summary>
+    /// Bekleme formu: ekranda küçük, beklemeyen bir form açar ve kapatır. Bir anda tek form açık
+    /// olur: açıkken yeniden açmak, CloseForm() ile de açık form yokken kapatmak
+    /// InvalidOperationException verir. Form, onu açan arayüz iş parçacığınındır.
+    /// </summary>
     public static class SplashScreenManager
     {
-        static Form form;
-        static Label lblBaslik, lblAciklama;
+        [ThreadStatic] static Form form;
 
         public static void ShowDefaultWaitForm(string caption, string description)
         {
-            if (form == null || form.IsDisposed)
-            {
-                form = new Form { FormBorderStyle = FormBorderStyle.FixedSingle, ControlBox = false, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.CenterScreen, Size = new Size(260, 80), Text = "" };
-                lblBaslik = new Label { Dock = DockStyle.Top, Height = 26, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold), TextAlign = ContentAlignment.MiddleCenter };
-                lblAciklama = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
-                form.Controls.Add(lblAciklama);
-                form.Controls.Add(lblBaslik);
-            }
-            lblBaslik.Text = caption;
-            lblAciklama.Text = description;
+            if (form != null && !form.IsDisposed) throw new InvalidOperationException("Bekleme formu zaten açık.");
+            form = new Form { FormBorderStyle = FormBorderStyle.FixedSingle, ControlBox = false, ShowInTaskbar = false, TopMost = true, StartPosition = FormStartPosition.CenterScreen, Size = new Size(260, 80), Text = "" };
+            var lblBaslik = new Label { Dock = DockStyle.Top, Height = 26, Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold), TextAlign = ContentAlignment.MiddleCenter, Text = caption };
+            var lblAciklama = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter, Text = description };
+            form.Controls.Add(lblAciklama);
+            form.Controls.Add(lblBaslik);
             form.Show();
             form.Refresh();
         }
 
-        public static void CloseForm() => CloseForm(false);
+        public static void CloseForm() => CloseForm(true);
 
         public static void CloseForm(bool throwExceptionIfAlreadyClosed)
         {
-            if (form == null || form.IsDisposed) return;
+            if (form == null || form.IsDisposed)
+            {
+                if (throwExceptionIfAlreadyClosed) throw new InvalidOperationException("Açık bekleme formu yok.");
+                return;
+            }
             form.Close();
             form.Dispose();
             form = null;

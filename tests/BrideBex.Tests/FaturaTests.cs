@@ -137,6 +137,7 @@ namespace BrideBex.Tests
         {
             Fatura ekran = TaslakSecili("UGN");
             Tikla(ekran, "btnGonder");
+            Assert.Empty(((DataTable)Ekran.Al<GridControl>(ekran, "grTaslak").DataSource).Rows);
             string no = "UGN" + DateTime.Today.Year + "000000005";
             FrmDurumMesaj durum = Application.OpenForms.OfType<FrmDurumMesaj>().Last();
             Assert.Equal("1", durum.lblBasarili.Text);
@@ -259,6 +260,7 @@ namespace BrideBex.Tests
             });
             Tikla(ekran, "btnRed");
             Assert.Contains(Ui.Shown, s => s.Contains("Red Yanıtı Gönderildi"));
+            Assert.DoesNotContain(Ui.Shown, s => s.StartsWith("HATA"));
             DataRow satir = ((DataTable)Ekran.Al<GridControl>(ekran, "grFatura").DataSource).Rows[0];
             Assert.Equal("REJECT - SUCCEED", satir["Status"]);
             Assert.Contains("Fiyat hatalı", (string)satir["Durum"]);

@@ -309,6 +309,7 @@ namespace BrideBex.Modules
                     frmDurumMesaj.txtDurum.Text = txtSonuc.Text;
                     frmDurumMesaj.Show();
                 }
+                DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
                 btnSorgula_Click(null, null);
             }
             catch (Exception ex)
@@ -360,7 +361,7 @@ namespace BrideBex.Modules
                     frm.ShowDialog();
                     return;
                 }
-                if (EFatura != null)
+                if (EFatura != "")
                 {
                     string Mail = gvFatura.GetRowCellValue(gvFatura.FocusedRowHandle, colMail).ToString();
                     Views.EFaturaIceAktar EfatIceAktar = new Views.EFaturaIceAktar(this.Baglanti, this.Sorgu, this.Sirket, this.Yetki, EFatura, Mail);

@@ -211,8 +211,10 @@ namespace BrideBex.Modules
                         }
                     }
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "HATA", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             finally
             {
                 SplashScreenManager.CloseForm();
@@ -315,6 +317,7 @@ namespace BrideBex.Modules
                 {
                     service.SendInvoiceResponseWithServerSign_KABUL(gvFatura.GetRowCellValue(SelectedRow, colFaturaNo).ToString());
                 }
+                SplashScreenManager.CloseForm();
                 new FrmTamam("Kabul Yanıtı Gönderildi...").ShowDialog();
                 btnSorgula_Click(null, null);
 
@@ -325,8 +328,8 @@ namespace BrideBex.Modules
             }
             finally
             {
-                // Closes the wait form here as well, since the refresh call above opens and closes
-                // its own.
+                // Closes the wait form when an error stopped the loop; after the refresh it is
+                // already closed, hence false.
                 SplashScreenManager.CloseForm(false);
             }
         }
@@ -386,7 +389,7 @@ namespace BrideBex.Modules
                 }
                 finally
                 {
-                    SplashScreenManager.CloseForm();
+                    SplashScreenManager.CloseForm(false);
                 }
             }
         }
@@ -405,6 +408,7 @@ namespace BrideBex.Modules
                     // no refresh.
                     service.Arsivle(gvFatura.GetRowCellValue(SelectedRow, "FaturaNo").ToString());
                 }
+                SplashScreenManager.CloseForm();
                 new FrmTamam("Arşiv e Aktarıldı...").ShowDialog();
                 btnSorgula_Click(null, null);
             }
@@ -414,7 +418,7 @@ namespace BrideBex.Modules
             }
             finally
             {
-                SplashScreenManager.CloseForm();
+                SplashScreenManager.CloseForm(false);
             }
 
         }
@@ -429,6 +433,7 @@ namespace BrideBex.Modules
                     // throwing as ToString does in the other handlers.
                     service.ArsivdenAl(Convert.ToString(gvFatura.GetRowCellValue(SelectedRow, "FaturaNo")));
                 }
+                SplashScreenManager.CloseForm();
                 new FrmTamam("Fatura Arşivden Geri Alındı...").ShowDialog();
                 btnSorgula_Click(null, null);
             }
@@ -438,7 +443,7 @@ namespace BrideBex.Modules
             }
             finally
             {
-                SplashScreenManager.CloseForm();
+                SplashScreenManager.CloseForm(false);
             }
         }
         private void btnIptal_Click(object sender, EventArgs e)
@@ -467,6 +472,7 @@ namespace BrideBex.Modules
                         else
                             new FrmTamam("Fatura İptal Edilemedi.").ShowDialog();
                     }
+                    SplashScreenManager.CloseForm();
                     btnSorgula_Click(null, null);
                 }
                 else
@@ -478,7 +484,7 @@ namespace BrideBex.Modules
             }
             finally
             {
-                SplashScreenManager.CloseForm();
+                SplashScreenManager.CloseForm(false);
             }
 
 
