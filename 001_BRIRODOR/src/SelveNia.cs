@@ -1292,6 +1292,7 @@ namespace BRIRODOR
             formul = formul.Replace("Aciklama5", "a5");
             formul = formul.Replace("Aciklama6", "a6");
             formul = formul.Replace("OzgulKutle", "OzgulKutle");
+
             // Yalnız hesap derlenir: sayılar, a1-a6, OzgulKutle, + - * / % ve parantez.
             if (!Regex.IsMatch(formul, @"^(\s|[-+*/%()]|\d+(\.\d+)?[mM]?\b|a[1-6]\b|OzgulKutle\b)*$"))
                 throw new ArgumentException("Formülde yalnız sayı, Aciklama1-6, OzgulKutle ve + - * / % ( ) olabilir: " + formul);
