@@ -200,7 +200,6 @@ namespace BRIRODOR
                     dt.Rows[i]["KdvliBirimFiyat"] = Fiyat_ * (1 + (stokkdv / 100));
                     dt.Rows[i]["KdvliTutar"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
                     dt.Rows[i]["KdvTutari"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1) - indirimlitutar_;
-                    decimal fiyat = Convert.ToDecimal(dt.Rows[i]["Fiyat"]);
                     dt.Rows[i]["KdvsizBirimfiyat"] = Convert.ToDecimal(dt.Rows[i]["Fiyat"]);
                 }
                 else if (Convert.ToString(dt.Rows[i]["KdvDahil"]) == "Dahil")
@@ -298,10 +297,9 @@ namespace BRIRODOR
         }
         private static decimal KdvsizTutar_Dahil(decimal fiyat, decimal kdv, int ondalik)
         {
-            decimal agirlik = Math.Round(fiyat / (1 + (kdv / 100)), ondalik);
-            return agirlik;
+            return Math.Round(fiyat / (1 + (kdv / 100)), ondalik);
         }
-        private static decimal GenelToplamHesala(string txtAraToplam, string txtHesaplananKdv, string txtOdenecekKdv, string txtTevkifatTutari)
+        private static decimal GenelToplamHesapla(string txtAraToplam, string txtHesaplananKdv, string txtOdenecekKdv, string txtTevkifatTutari)
         {
             return Convert.ToDecimal(txtAraToplam) + (Convert.ToDecimal(txtHesaplananKdv) + Convert.ToDecimal(txtOdenecekKdv) - Convert.ToDecimal(txtTevkifatTutari));
         }
@@ -312,8 +310,7 @@ namespace BRIRODOR
             try
             {
                 decimal geneltoplam = 0;
-                decimal toplam = 0, satiriskontosu = 0, AraToplam = 0, toplamIskonto = 0, altIskonto = 0,
-                          HesaplananKdv = 0, Odenecekkdv = 0, DovizTutari = 0;
+                decimal toplam = 0, satiriskontosu = 0, HesaplananKdv = 0, Odenecekkdv = 0, DovizTutari = 0;
                 decimal OTVTutari = 0;
                 decimal TevkifatTutar = 0;
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -323,7 +320,7 @@ namespace BRIRODOR
                         decimal TevkifatPay = 0;
                         if (dataTable.Rows[i]["TevkifatPay"].ToString().Length > 0) TevkifatPay = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPay"].ToString());
                         decimal TevkifatPayda = 0;
-                        if (Convert.ToString(dataTable.Rows[i]["TevkifatPayda"].ToString()).Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
+                        if (dataTable.Rows[i]["TevkifatPayda"].ToString().Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
                         decimal KdvTutarim = 0;
                         if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
                         if (TevkifatPay > 0 && TevkifatPayda > 0)
@@ -362,7 +359,7 @@ namespace BRIRODOR
                 txtToplam = Convert.ToString(toplam);
                 txtSatirIskontosu = Convert.ToString(satiriskontosu);
                 txtOtvTutari = Convert.ToString(OTVTutari);
-                txtAltIskonto = Convert.ToString(Convert.ToDecimal(ToplamIskonto));
+                txtAltIskonto = Convert.ToString(ToplamIskonto);
                 txtAraToplam = Convert.ToString(Convert.ToDecimal(txtToplam) - Convert.ToDecimal(txtSatirIskontosu));
 
                 txtToplamIskonto = Convert.ToString(Convert.ToDecimal(txtSatirIskontosu) + Convert.ToDecimal(txtAltIskonto));
@@ -370,14 +367,14 @@ namespace BRIRODOR
                 txtHesaplananKdv = Convert.ToString(HesaplananKdv);
                 txtOdenecekKdv = Odenecekkdv.ToString();
                 txtTevkifatTutari = Convert.ToString(TevkifatTutar);
-                decimal genelyurlarda = Convert.ToDecimal(txtAraToplam) + Convert.ToDecimal(txtHesaplananKdv);
+                decimal kdvliAraToplam = Convert.ToDecimal(txtAraToplam) + Convert.ToDecimal(txtHesaplananKdv);
                 decimal Yuvarla = 0;
                 if (Convert.ToDecimal(txtToplamIskonto) == 0)
                 {
-                    Yuvarla = Convert.ToDecimal(genelyurlarda) - geneltoplam;
+                    Yuvarla = kdvliAraToplam - geneltoplam;
                 }
                 veriler.Yuvarlama = Convert.ToString(Yuvarla + (Convert.ToDecimal(txtAltIskonto) > 0 ? Convert.ToDecimal(txtAltIskonto) : 0));
-                txtFaturaToplami = Convert.ToString(genelyurlarda + ((-1) * Yuvarla) + (Convert.ToDecimal(txtAltIskonto) > 0 ? ((-1) * Convert.ToDecimal(txtAltIskonto)) : 0));
+                txtFaturaToplami = Convert.ToString(kdvliAraToplam + ((-1) * Yuvarla) + (Convert.ToDecimal(txtAltIskonto) > 0 ? ((-1) * Convert.ToDecimal(txtAltIskonto)) : 0));
                 txtTLGenelToplam = txtFaturaToplami;
                 txtDovizGenelToplam = Convert.ToString(DovizTutari);
                 veriler.txtAltIskonto = txtAltIskonto;
@@ -408,8 +405,7 @@ namespace BRIRODOR
             try
             {
                 decimal geneltoplam = 0;
-                decimal toplam = 0, satiriskontosu = 0, AraToplam = 0, toplamIskonto = 0, altIskonto = 0,
-                          HesaplananKdv = 0, Odenecekkdv = 0, DovizTutari = 0;
+                decimal toplam = 0, satiriskontosu = 0, HesaplananKdv = 0, Odenecekkdv = 0, DovizTutari = 0;
                 decimal OTVTutari = 0;
                 decimal TevkifatTutar = 0;
                 for (int i = 0; i < dataTable.Rows.Count; i++)
@@ -421,7 +417,7 @@ namespace BRIRODOR
                             decimal TevkifatPay = 0;
                             if (dataTable.Rows[i]["TevkifatPay"].ToString().Length > 0) TevkifatPay = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPay"].ToString());
                             decimal TevkifatPayda = 0;
-                            if (Convert.ToString(dataTable.Rows[i]["TevkifatPayda"].ToString()).Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
+                            if (dataTable.Rows[i]["TevkifatPayda"].ToString().Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
                             decimal KdvTutarim = 0;
                             if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
                             if (TevkifatPay > 0 && TevkifatPayda > 0)
@@ -461,7 +457,7 @@ namespace BRIRODOR
                 txtToplam = Convert.ToString(toplam);
                 txtSatirIskontosu = Convert.ToString(satiriskontosu);
                 txtOtvTutari = Convert.ToString(OTVTutari);
-                txtAltIskonto = Convert.ToString(Convert.ToDecimal(ToplamIskonto));
+                txtAltIskonto = Convert.ToString(ToplamIskonto);
                 txtAraToplam = Convert.ToString(Convert.ToDecimal(txtToplam) - Convert.ToDecimal(txtSatirIskontosu));
 
                 txtToplamIskonto = Convert.ToString(Convert.ToDecimal(txtSatirIskontosu) + Convert.ToDecimal(txtAltIskonto));
@@ -469,12 +465,12 @@ namespace BRIRODOR
                 txtHesaplananKdv = Convert.ToString(HesaplananKdv);
                 txtOdenecekKdv = Odenecekkdv.ToString();
                 txtTevkifatTutari = Convert.ToString(TevkifatTutar);
-                decimal genelyurlarda = Convert.ToDecimal(txtAraToplam) + Convert.ToDecimal(txtHesaplananKdv);
+                decimal kdvliAraToplam = Convert.ToDecimal(txtAraToplam) + Convert.ToDecimal(txtHesaplananKdv);
                 decimal Yuvarla = 0;
-                decimal gencazurlarda = 0;
+                decimal kdvliIndirimliToplam = 0;
                 if (Convert.ToDecimal(txtToplamIskonto) == 0)
                 {
-                    Yuvarla = Convert.ToDecimal(genelyurlarda) - geneltoplam;
+                    Yuvarla = kdvliAraToplam - geneltoplam;
                 }
                 else
                 {
@@ -484,15 +480,14 @@ namespace BRIRODOR
                         {
                             if (!Convert.ToBoolean(dataTable.Rows[i]["Iptal"]))
                             {
-                                gencazurlarda = gencazurlarda + Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"]);
-                                Yuvarla = genelyurlarda - gencazurlarda;
+                                kdvliIndirimliToplam = kdvliIndirimliToplam + Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"]);
+                                Yuvarla = kdvliAraToplam - kdvliIndirimliToplam;
                             }
                         }
                     }
                 }
-                decimal Fatura = Convert.ToDecimal(txtAltIskonto);
                 veriler.Yuvarlama = Convert.ToString(Yuvarla + (Convert.ToDecimal(txtAltIskonto) > 0 ? Convert.ToDecimal(txtAltIskonto) : 0));
-                txtFaturaToplami = Convert.ToString(GenelToplamHesala(txtAraToplam, txtHesaplananKdv, txtOdenecekKdv, txtTevkifatTutari));
+                txtFaturaToplami = Convert.ToString(GenelToplamHesapla(txtAraToplam, txtHesaplananKdv, txtOdenecekKdv, txtTevkifatTutari));
                 txtTLGenelToplam = txtFaturaToplami;
                 txtDovizGenelToplam = Convert.ToString(DovizTutari);
                 veriler.txtAltIskonto = txtAltIskonto;
@@ -589,7 +584,7 @@ namespace BRIRODOR
                                 Fiyat = Convert.ToDecimal(row["Fiyat"]),
                                 Miktar = Convert.ToDecimal(row["Miktar"]),
                                 Kdv = Convert.ToDecimal(row["Kdv"]),
-                                KdvDahil = row["KdvDahil"].ToString() == "Dahil" ? true : false,
+                                KdvDahil = row["KdvDahil"].ToString() == "Dahil",
                                 Birim = row["Birim"].ToString(),
                                 Iskonto1 = Convert.ToDecimal(row["Iskonto1"]),
                                 Iskonto2 = Convert.ToDecimal(row["Iskonto2"]),
@@ -703,7 +698,6 @@ namespace BRIRODOR
                             {
                                 Sorgu.Parameters.Clear();
                                 Sorgu.CommandType = CommandType.StoredProcedure;
-                                var tt = Convert.ToString(dt["BaglantiID"]);
                                 Sorgu.CommandText = "p_fat_SecIslensinStokDuzelt";
                                 Sorgu.Parameters.AddWithValue("@KISIT", Convert.ToString(dt["BaglantiID"]));
                                 Sorgu.Parameters.AddWithValue("@Tip", "F");
@@ -802,7 +796,7 @@ namespace BRIRODOR
 
                                 Sorgu.Parameters.Clear();
                                 Sorgu.CommandType = CommandType.Text;
-                                Sorgu.CommandText = @"Update Fatura Set BaglantiBelgeNo = @BaglantiBelgeNo Where Silindi = 0 and FaturaNo = @FaturaNo and FaturaTuru IN ('SI','AI')  "; ;
+                                Sorgu.CommandText = @"Update Fatura Set BaglantiBelgeNo = @BaglantiBelgeNo Where Silindi = 0 and FaturaNo = @FaturaNo and FaturaTuru IN ('SI','AI')  ";
                                 Sorgu.Parameters.AddWithValue("@BaglantiBelgeNo", SeriNo);
                                 Sorgu.Parameters.AddWithValue("@FaturaNo", irsno);
                                 Sorgu.ExecuteNonQuery();
@@ -895,7 +889,6 @@ namespace BRIRODOR
             List<KdvAyrintisi> ayrintilar = new List<KdvAyrintisi>();
             try
             {
-                ayrintilar.Clear();
                 string tevkifatoran;
                 foreach (DataRow kalem in kalemler.Rows)
                 {
@@ -921,12 +914,12 @@ namespace BRIRODOR
                             }
                             else
                             {
-                                var eskikdvac = ayrintilar.Where(k => k.Kdv == kdvorani).FirstOrDefault();
-                                eskikdvac.KdvTutari += Convert.ToDecimal(kalem["KdvTutari"]);
-                                eskikdvac.Matrah += Convert.ToDecimal(kalem["IndirimliTutar"]);
+                                var mevcutAyrinti = ayrintilar.Where(k => k.Kdv == kdvorani).FirstOrDefault();
+                                mevcutAyrinti.KdvTutari += Convert.ToDecimal(kalem["KdvTutari"]);
+                                mevcutAyrinti.Matrah += Convert.ToDecimal(kalem["IndirimliTutar"]);
                                 if (Convert.ToString(kalem["TevkifatPay"]).Length > 0 && Convert.ToString(kalem["TevkifatPayda"]).Length > 0)
-                                    if (Convert.ToDecimal(kalem["TevkifatPay"]) == 0 || Convert.ToDecimal(kalem["TevkifatPayda"]) == 0) eskikdvac.TevkifatTutari += 0;
-                                    else eskikdvac.TevkifatTutari += Convert.ToDecimal(kalem["KdvTutari"]) * (Convert.ToDecimal(kalem["TevkifatPay"]) / Convert.ToDecimal(kalem["TevkifatPayda"]));
+                                    if (Convert.ToDecimal(kalem["TevkifatPay"]) == 0 || Convert.ToDecimal(kalem["TevkifatPayda"]) == 0) mevcutAyrinti.TevkifatTutari += 0;
+                                    else mevcutAyrinti.TevkifatTutari += Convert.ToDecimal(kalem["KdvTutari"]) * (Convert.ToDecimal(kalem["TevkifatPay"]) / Convert.ToDecimal(kalem["TevkifatPayda"]));
                             }
                         }
                     }
@@ -974,229 +967,229 @@ namespace BRIRODOR
         }
         public void Stok_TopluStokGuncelle(string kisit, StokAlan islem, object deger)
         {
-            string super = "";
+            string atama = "";
             string degerParametresi = null;
             switch (islem)
             {
                 case StokAlan.Durumu:
-                    if (Convert.ToString(deger) == "Aktif") super = " Durumu = 1 ";
-                    else super = " Durumu = 0 ";
+                    if (Convert.ToString(deger) == "Aktif") atama = " Durumu = 1 ";
+                    else atama = " Durumu = 0 ";
                     break;
                 case StokAlan.VarsayilanBirim:
-                    super = " OlcuBirimi  = @Deger ";
+                    atama = " OlcuBirimi  = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.YerliUretimAdi:
-                    super = " UretimYeriID  = @Deger ";
+                    atama = " UretimYeriID  = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.YerliUretim:
-                    super = " YerliUretim  = @Deger ";
+                    atama = " YerliUretim  = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.VadeGunu:
-                    super = " VadeGunu = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + "  ";
+                    atama = " VadeGunu = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + "  ";
                     break;
                 case StokAlan.KdvAlis:
-                    super = " KdvAlis = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " KdvAlis = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.KdvSatis:
-                    super = " KdvSatis = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " KdvSatis = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.Otv:
-                    super = " Otv = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " Otv = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.Oiv:
-                    super = " Oiv = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " Oiv = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.OtvFiyati:
-                    super = " OtvFiyat = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " OtvFiyat = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.TevkifatOraniPay:
-                    super = " TevkifatPay = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " TevkifatPay = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.TevkifatOraniPayda:
-                    super = " TevkifatPayda = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " TevkifatPayda = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.GrupKodu1:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu1' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu1ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu1ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.GrupKodu2:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu2' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu2ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu2ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.GrupKodu3:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu3' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu3ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu3ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.GrupKodu4:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu4' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu4ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu4ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.GrupKodu5:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu5' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu5ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu5ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.GrupKodu6:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'GrupKodu6' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " GrupKodu6ID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " GrupKodu6ID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.Marka:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'StokMarka' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " MarkaID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " MarkaID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.Model:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'StokModel' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " ModelID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " ModelID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.Renk:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'StokRenk' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " RenkID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " RenkID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.Beden:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'StokBeden' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " BedenID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " BedenID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.UreticiFirma:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) CariID from Cariler(NOLOCK) Where Silindi = 0 and CariKod = @CariKod ";
                     Sorgu.Parameters.AddWithValue("@CariKod", Convert.ToString(deger));
-                    super = " UreticiFirmaID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " UreticiFirmaID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.Kalite:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) GrupKodID from GrupKodlari Where Tur = 'StokKalite' and GrupKod = @GrupKod";
                     Sorgu.Parameters.AddWithValue("@GrupKod", Convert.ToString(deger));
-                    super = " KaliteID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " KaliteID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.StokAnaKod:
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     Sorgu.CommandText = "select top(1) StokID from Stoklar(NOLOCK) Where Silindi = 0 and StokKod = @StokKod ";
                     Sorgu.Parameters.AddWithValue("@StokKod", Convert.ToString(deger));
-                    super = " AnaStokID = " + Sorgu.ExecuteScalar() + " ";
+                    atama = " AnaStokID = " + Sorgu.ExecuteScalar() + " ";
                     break;
                 case StokAlan.SatisIskonto1:
-                    super = " IskontoSatis1 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoSatis1 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.SatisIskonto2:
-                    super = " IskontoSatis2 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoSatis2 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.SatisIskonto3:
-                    super = " IskontoSatis3 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoSatis3 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.SatisIskonto4:
-                    super = " IskontoSatis4 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoSatis4 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.AlisIskonto1:
-                    super = " IskontoAlis1 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoAlis1 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.AlisIskonto2:
-                    super = " IskontoAlis2 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoAlis2 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.AlisIskonto3:
-                    super = " IskontoAlis3 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoAlis3 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.AlisIskonto4:
-                    super = " IskontoAlis4 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " IskontoAlis4 = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.MinimumStok:
-                    super = " MinimumStok = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " MinimumStok = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.MaksimumStok:
-                    super = " MaxsimumStok = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
+                    atama = " MaxsimumStok = " + Convert.ToDecimal(deger).ToString().Replace(',', '.') + " ";
                     break;
                 case StokAlan.LimitUyarisi:
-                    super = " LimitUyarisi = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " LimitUyarisi = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.LimitDisindaIslemiDurdur:
-                    super = " LimitDisindaIslemiDurdur = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " LimitDisindaIslemiDurdur = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.EksiBakiyeUyarisi:
-                    super = " EksiBakiyeUyarisi = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " EksiBakiyeUyarisi = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.EksiBakiyeUyarisindaIslemiDurdur:
-                    super = " EksiBakiyedeIslemiDurdur = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " EksiBakiyedeIslemiDurdur = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.StokKilitle:
-                    super = " StokKilitle = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " StokKilitle = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.TeraziUrunu:
-                    super = " TeraziUrunu = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " TeraziUrunu = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.VarsayilanDepo:
-                    super = " VarsayilanDepo = @Deger ";
+                    atama = " VarsayilanDepo = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.GiristeSeriKullan:
-                    super = " GiristeSeriKullan = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " GiristeSeriKullan = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.CikistaSeriKullan:
-                    super = " CikistaSeriKullan = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
+                    atama = " CikistaSeriKullan = " + (Convert.ToBoolean(deger) == true ? "1" : "0") + " ";
                     break;
                 case StokAlan.StokKod:
-                    super = " StokKod = @Deger ";
+                    atama = " StokKod = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.StokIsim:
-                    super = " StokIsim = @Deger ";
+                    atama = " StokIsim = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.OlcuBirimi:
-                    super = " OlcuBirimi = @Deger ";
+                    atama = " OlcuBirimi = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.UreticiKodu:
-                    super = " UreticiKodu = @Deger ";
+                    atama = " UreticiKodu = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.Aciklama1:
-                    super = " Aciklama1 = @Deger ";
+                    atama = " Aciklama1 = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.Aciklama2:
-                    super = " Aciklama2 = @Deger ";
+                    atama = " Aciklama2 = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.Aciklama3:
-                    super = " Aciklama3 = @Deger ";
+                    atama = " Aciklama3 = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 case StokAlan.Aciklama4:
-                    super = " Aciklama4 = @Deger ";
+                    atama = " Aciklama4 = @Deger ";
                     degerParametresi = Convert.ToString(deger);
                     break;
                 default:
@@ -1205,7 +1198,7 @@ namespace BRIRODOR
             string stokIdListesi = string.Join(",", kisit.Split(',').Select(k => Convert.ToInt32(k.Trim())));
             Sorgu.Parameters.Clear();
             Sorgu.CommandType = CommandType.Text;
-            Sorgu.CommandText = " Update Stoklar Set " + super + "  Where StokID IN (" + stokIdListesi + ")";
+            Sorgu.CommandText = " Update Stoklar Set " + atama + "  Where StokID IN (" + stokIdListesi + ")";
             if (degerParametresi != null) Sorgu.Parameters.AddWithValue("@Deger", degerParametresi);
             Sorgu.ExecuteNonQuery();
         }
@@ -1279,11 +1272,11 @@ namespace BRIRODOR
             codeBuilder.AppendLine("using System.Windows.Forms;");
             codeBuilder.AppendLine("using System.Collections.Generic;");
             codeBuilder.AppendLine();
-            codeBuilder.AppendLine("namespace CountryList");
+            codeBuilder.AppendLine("namespace Formul");
             codeBuilder.AppendLine("{");
             codeBuilder.AppendLine("      public class FormulHesapla");
             codeBuilder.AppendLine("      {");
-            codeBuilder.AppendLine("            public string FilterCountries(decimal a1,decimal a2,decimal a3,decimal a4,decimal a5,decimal a6,decimal OzgulKutle)");
+            codeBuilder.AppendLine("            public string Hesapla(decimal a1,decimal a2,decimal a3,decimal a4,decimal a5,decimal a6,decimal OzgulKutle)");
             codeBuilder.AppendLine("            {");
             formul = formul.Replace("Aciklama1", "a1");
             formul = formul.Replace("Aciklama2", "a2");
@@ -1291,7 +1284,6 @@ namespace BRIRODOR
             formul = formul.Replace("Aciklama4", "a4");
             formul = formul.Replace("Aciklama5", "a5");
             formul = formul.Replace("Aciklama6", "a6");
-            formul = formul.Replace("OzgulKutle", "OzgulKutle");
 
             // Yalnız hesap derlenir: sayılar, a1-a6, OzgulKutle, + - * / % ve parantez.
             if (!Regex.IsMatch(formul, @"^(\s|[-+*/%()]|\d+(\.\d+)?[mM]?\b|a[1-6]\b|OzgulKutle\b)*$"))
@@ -1304,16 +1296,16 @@ namespace BRIRODOR
 
             var code = codeBuilder.ToString();
             var parameters = new object[0];
-            dynamic filterInstance = null;
+            dynamic formulHesapla = null;
             try
             {
 
-                filterInstance = CodeHelper.HelperFunction(code, "CountryList.FormulHesapla", parameters);
-                if (filterInstance is System.CodeDom.Compiler.CompilerErrorCollection)
+                formulHesapla = CodeHelper.DerleVeOlustur(code, "Formul.FormulHesapla", parameters);
+                if (formulHesapla is System.CodeDom.Compiler.CompilerErrorCollection)
                 {
                     var stringBuilder = new StringBuilder();
 
-                    foreach (System.CodeDom.Compiler.CompilerError error in (System.CodeDom.Compiler.CompilerErrorCollection)filterInstance)
+                    foreach (System.CodeDom.Compiler.CompilerError error in (System.CodeDom.Compiler.CompilerErrorCollection)formulHesapla)
                     {
                         stringBuilder.AppendLine(string.Format("{0}:{1} {2} {3}", error.Line, error.Column, error.ErrorNumber, error.ErrorText));
                     }
@@ -1324,7 +1316,7 @@ namespace BRIRODOR
             {
                 throw new InvalidOperationException("Formül hesaplanamadı: " + formul + Environment.NewLine + ex.Message, ex);
             }
-            return filterInstance.FilterCountries(a1, a2, a3, a4, a5, a6, OzgulKutle);
+            return formulHesapla.Hesapla(a1, a2, a3, a4, a5, a6, OzgulKutle);
         }
 
         public static void LoadingShow(string loadingtext)
@@ -1373,7 +1365,7 @@ namespace BRIRODOR
             Sorgu.CommandText = "Delete from Appointments where BelgeNo = @BelgeNo and Tip = @Tip";
             Sorgu.Parameters.AddWithValue("@BelgeNo", ID);
             Sorgu.Parameters.AddWithValue("@Tip", Tip);
-            return Convert.ToInt32(Sorgu.ExecuteNonQuery());
+            return Sorgu.ExecuteNonQuery();
         }
         private static string ReminderInfoCreate(string timespan, string reminderdate)
         {

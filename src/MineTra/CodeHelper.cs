@@ -10,7 +10,7 @@ namespace MineTra
         /// Kaynağı bellekte derler ve typeName türünden args ile bir nesne döner; derlenemezse
         /// derleyicinin hata listesini (CompilerErrorCollection) döner.
         /// </summary>
-        public static object HelperFunction(string code, string typeName, object[] args)
+        public static object DerleVeOlustur(string code, string typeName, object[] args)
         {
             using (var derleyici = new CSharpCodeProvider())
             {
