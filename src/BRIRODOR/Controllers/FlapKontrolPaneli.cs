@@ -42,7 +42,7 @@ namespace BRIRODOR.Controllers
 
             // The service returns a JSON string literal, so the quotes are stripped and doubled
             // backslashes collapsed, e.g. "srv\\\\db" becomes srv\db.
-            result = result.ToString().Replace("\"", "").Replace(@"\\", @"\");
+            result = result.Replace("\"", "").Replace(@"\\", @"\");
 
             return result;
         }
@@ -57,9 +57,9 @@ namespace BRIRODOR.Controllers
             {
                 var response = await client.GetAsync("http://localhost:8080/Company/GetAllCompany");
                 var responseString = await response.Content.ReadAsStringAsync();
-                List<Sirket> ListFatura = JsonConvert.DeserializeObject<List<Sirket>>(responseString);
+                List<Sirket> sirketler = JsonConvert.DeserializeObject<List<Sirket>>(responseString);
 
-                return ListFatura;
+                return sirketler;
             }
         }
 
@@ -86,7 +86,7 @@ namespace BRIRODOR.Controllers
             {
                 // Errors are logged rather than rethrown, so callers see only the empty object
                 // returned below.
-                YKHata.Kaydet(null, System.DateTime.Now.ToString(), ToString(), MethodBase.GetCurrentMethod().Name, Application.ProductVersion.ToString(), err.Message, err.ToString());
+                YKHata.Kaydet(null, System.DateTime.Now.ToString(), ToString(), MethodBase.GetCurrentMethod().Name, Application.ProductVersion, err.Message, err.ToString());
             }
 
             // Reached only after a failure; an empty SirketBilgileri is the caller's sign that

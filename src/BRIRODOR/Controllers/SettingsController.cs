@@ -16,11 +16,9 @@ namespace BRIRODOR.Controllers
         /// </summary>
         public static string GetSettings(string Modul, string Parametre, string Path)
         {
-            var ParamCheck = new System.Text.StringBuilder(5000);
-            GetPrivateProfileString(Modul, Parametre, "", ParamCheck, ParamCheck.Capacity, Path);
-            string acilispenceregelsin = ParamCheck.ToString();
-            ParamCheck.Clear();
-            return acilispenceregelsin;
+            var deger = new System.Text.StringBuilder(5000);
+            GetPrivateProfileString(Modul, Parametre, "", deger, deger.Capacity, Path);
+            return deger.ToString();
         }
         #endregion
     }

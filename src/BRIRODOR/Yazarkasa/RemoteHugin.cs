@@ -14,16 +14,13 @@ namespace BRIRODOR.Yazarkasa
         /// </summary>
         public class cTransfer : MarshalByRefObject
         {
-            // del_SlaveCall delegate'ı
             public delegate kResponse del_SlaveCall(kAction k_Action);
-            // ev_SlaveCall olayı
             public event del_SlaveCall ev_SlaveCall;
 
             public cTransfer()
             {
             }
 
-            // CallSlave metodu
             public kResponse CallSlave(kAction k_Action)
             {
                 // Throws if the bridge has not subscribed yet; only the last handler's response is
@@ -31,7 +28,6 @@ namespace BRIRODOR.Yazarkasa
                 return ev_SlaveCall(k_Action);
             }
 
-            // InitializeLifetimeService metodu
             public override object InitializeLifetimeService()
             {
                 // Null lease disables expiry so the shared object stays reachable.
@@ -39,7 +35,6 @@ namespace BRIRODOR.Yazarkasa
             }
         }
 
-        // kAction struct'ı
         [Serializable]
         public struct kAction
         {
@@ -54,7 +49,6 @@ namespace BRIRODOR.Yazarkasa
             public int BelgeTipi;
         }
 
-        // kResponse struct'ı
         [Serializable]
         public struct kResponse
         {
