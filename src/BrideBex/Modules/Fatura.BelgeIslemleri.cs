@@ -85,7 +85,7 @@ namespace BrideBex.Modules
             }
             return HTML;
         }
-        private string Pdf(string BelgeTipi, string XLST, string XML)
+        private string Pdf(string BelgeTipi, string XSLT, string XML)
         {
             string sonuc = "";
             string ErrorMessage;
@@ -95,7 +95,7 @@ namespace BrideBex.Modules
                 if (BelgeTipi == "IRSALIYE")
                 {
                     hm.common.Ubltr.DespatchAdvice21.DespatchAdviceType despatch = hm.common.Ubltr.DespatchAdvice21.DespatchAdviceType.DeserializeF(XML);
-                    XLST = Encoding.UTF8.GetString(despatch.AdditionalDocumentReference[0].Attachment != null ? despatch.AdditionalDocumentReference[0].Attachment.EmbeddedDocumentBinaryObject.Value : despatch.AdditionalDocumentReference[1].Attachment.EmbeddedDocumentBinaryObject.Value);
+                    XSLT = Encoding.UTF8.GetString(despatch.AdditionalDocumentReference[0].Attachment != null ? despatch.AdditionalDocumentReference[0].Attachment.EmbeddedDocumentBinaryObject.Value : despatch.AdditionalDocumentReference[1].Attachment.EmbeddedDocumentBinaryObject.Value);
                 }
                 else
                 {
@@ -103,10 +103,10 @@ namespace BrideBex.Modules
                     for (int i = 0; i < invoice.AdditionalDocumentReference.Count(); i++)
                     {
                         if (invoice.AdditionalDocumentReference?[i].DocumentType?.Value == "XSLT")
-                            XLST = Encoding.UTF8.GetString(invoice.AdditionalDocumentReference[i].Attachment.EmbeddedDocumentBinaryObject.Value).Trim();
+                            XSLT = Encoding.UTF8.GetString(invoice.AdditionalDocumentReference[i].Attachment.EmbeddedDocumentBinaryObject.Value).Trim();
                     }
                 }
-                sonuc = Transform(XML, XLST, out ErrorMessage);
+                sonuc = Transform(XML, XSLT, out ErrorMessage);
                 if (ErrorMessage != "")
                     MessageBox.Show(ErrorMessage);
             }
@@ -200,7 +200,7 @@ namespace BrideBex.Modules
             try
             {
                 string FaturaNo;
-                string Ad;
+                string GibFaturaNo;
                 int Basarili = 0, Basarisiz = 0, FaturaID;
 
                 RichTextBox txtSonuc = new RichTextBox();
@@ -212,8 +212,8 @@ namespace BrideBex.Modules
                     Entities.FormParameters cevap = new Entities.FormParameters();
                     string ErrorCode = "";
                     string Seri = gvTaslak.GetRowCellValue(selectedRow, "GibFaturaSeri").ToString();
-                    Ad = gvTaslak.GetRowCellValue(selectedRow, "GibFaturaNo").ToString();
-                    if (Seri != "" || Ad != "")
+                    GibFaturaNo = gvTaslak.GetRowCellValue(selectedRow, "GibFaturaNo").ToString();
+                    if (Seri != "" || GibFaturaNo != "")
                     {
                         FaturaNo = gvTaslak.GetRowCellValue(selectedRow, "FaturaNo").ToString();
                         FaturaID = Convert.ToInt32(gvTaslak.GetRowCellValue(selectedRow, "FaturaID"));
@@ -223,8 +223,8 @@ namespace BrideBex.Modules
                             ErrorCode = BrideBex.Controllers.HelperTools.FaturaKontrol(f, Sorgu);
                             if (ErrorCode == "")
                             {
-                                hm.common.Ubltr.Invoice21.InvoiceType TipIslemler = BrideBex.Controllers.HelperTools.CreateInvoiceUBL(f);
-                                cevap = service.InvoiceSend(TipIslemler, f.Gonderici.Mail, f.Alici.Mail);
+                                hm.common.Ubltr.Invoice21.InvoiceType faturaUbl = BrideBex.Controllers.HelperTools.CreateInvoiceUBL(f);
+                                cevap = service.InvoiceSend(faturaUbl, f.Gonderici.Mail, f.Alici.Mail);
                             }
                             else
                                 cevap.sendInvoiceEnter = "Belge Kontrol Başarısız";
@@ -247,11 +247,11 @@ namespace BrideBex.Modules
                                 Sorgu.Parameters.AddWithValue("@FaturaID", FaturaID);
                                 Sorgu.Parameters.AddWithValue("@GibBelgeNo", cevap.BelgeNo);
                                 Sorgu.Parameters.AddWithValue("@ETTN", cevap.ETTN);
-                                Sorgu.Parameters.AddWithValue("@Durum", ((cevap.sendInvoiceEnter == "Fatura Gönderildi" ? 1 : cevap.sendInvoiceEnter == "İrsaliye Gönderildi" ? 1 : 0) == 1));
+                                Sorgu.Parameters.AddWithValue("@Durum", cevap.sendInvoiceEnter == "Fatura Gönderildi" || cevap.sendInvoiceEnter == "İrsaliye Gönderildi");
                                 Sorgu.ExecuteNonQuery();
 
                                 //Sayacın Son Kullanım İşlemi. Sayacın Bir Artışı İşlemleri Burada Yapılıyor
-                                if (Ad == "")
+                                if (GibFaturaNo == "")
                                 {
                                     Sorgu.Parameters.Clear();
                                     Sorgu.CommandType = CommandType.StoredProcedure;
@@ -463,7 +463,7 @@ namespace BrideBex.Modules
                                 sayacTipi = Enums.SayacTipi.Eİrsaliye;
                                 break;
                         }
-                        rpsGibFaturaSeri.Items.AddRange(Controllers.HelperTools.SayacGetir(Sorgu, (Enums.SayacTipi)sayacTipi, Yil));
+                        rpsGibFaturaSeri.Items.AddRange(Controllers.HelperTools.SayacGetir(Sorgu, sayacTipi, Yil));
                     }
                 }
                 if (gvTaslak.GetRowCellValue(gvTaslak.FocusedRowHandle, "GibFaturaSeri").ToString() != "")

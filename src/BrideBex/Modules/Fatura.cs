@@ -23,7 +23,7 @@ namespace BrideBex.Modules
     {
         #region Listele
         /// <summary>
-        /// Fatura Listeleme İşlmeleri Başlar
+        /// Fatura Listeleme İşlemleri Başlar
         /// </summary>
         public void btnSorgula_Click(object sender, EventArgs e)
         {
@@ -282,7 +282,7 @@ namespace BrideBex.Modules
         #endregion
 
     
-        #region Yanıt Kabul-Red İşlmeleri Başlar
+        #region Yanıt Kabul-Red İşlemleri Başlar
         private void gvFatura_CustomDrawCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
             // Colours the Durum column by the row's Status value, which is a separate column.
@@ -549,36 +549,36 @@ namespace BrideBex.Modules
             // The reader must be closed before the next command runs on the same Sorgu connection,
             // hence the three lists are filled first and the reader closed before any update.
             SqlDataReader faturaCursor = Sorgu.ExecuteReader();
-            List<string> bannerFaturaNo = new List<string>();
-            List<string> bannerFaturaTuru = new List<string>();
-            List<string> bannerFaturaTipi = new List<string>();
+            List<string> bagliFaturaNo = new List<string>();
+            List<string> bagliFaturaTuru = new List<string>();
+            List<string> bagliFaturaTipi = new List<string>();
 
             while (faturaCursor.Read())
             {
-                bannerFaturaTuru.Add(Convert.ToString(faturaCursor["faturaTuru"]));
-                bannerFaturaTipi.Add(Convert.ToString(faturaCursor["FaturaTipi"]));
-                bannerFaturaNo.Add(Convert.ToString(faturaCursor["FaturaNo"]));
+                bagliFaturaTuru.Add(Convert.ToString(faturaCursor["faturaTuru"]));
+                bagliFaturaTipi.Add(Convert.ToString(faturaCursor["FaturaTipi"]));
+                bagliFaturaNo.Add(Convert.ToString(faturaCursor["FaturaNo"]));
             }
             faturaCursor.Close();
-            if (bannerFaturaNo.Count > 0)
+            if (bagliFaturaNo.Count > 0)
             {
                 // Re-enables each linked document on its own. Type T posts to neither account nor
                 // stock, type S posts to stock only, anything else posts to both. Example: a row
                 // with FaturaTipi "S" gets CariHareketineIslensin = 0 and StokHareketineIslensin =
                 // 1. Its account movements are undeleted, stock movements marked processed, and
                 // the link cleared.
-                for (int i = 0; i < bannerFaturaNo.Count; i++)
+                for (int i = 0; i < bagliFaturaNo.Count; i++)
                 {
                     Sorgu.Parameters.Clear();
                     Sorgu.CommandType = CommandType.Text;
                     // Only the two fixed flag fragments are spliced into the text; the document
                     // values go in as parameters.
-                    Sorgu.CommandText = @"Update Fatura Set " + (bannerFaturaTipi[i] == "T" || bannerFaturaTipi[i] == "S" ? "CariHareketineIslensin = 0" : "CariHareketineIslensin = 1") + "  , " + (bannerFaturaTipi[i] == "T" ? "StokHareketineIslensin = 0" : "StokHareketineIslensin = 1") + @" , BaglantiBelgeNo = NULL where FaturaTuru = @FaturaTuru and FaturaTipi = @FaturaTipi and FaturaNo = @FaturaNo
+                    Sorgu.CommandText = @"Update Fatura Set " + (bagliFaturaTipi[i] == "T" || bagliFaturaTipi[i] == "S" ? "CariHareketineIslensin = 0" : "CariHareketineIslensin = 1") + "  , " + (bagliFaturaTipi[i] == "T" ? "StokHareketineIslensin = 0" : "StokHareketineIslensin = 1") + @" , BaglantiBelgeNo = NULL where FaturaTuru = @FaturaTuru and FaturaTipi = @FaturaTipi and FaturaNo = @FaturaNo
                                                            Update CariHareketleri Set Silindi = 0 where FisNo = @FaturaNo and Tip = @FaturaTuru
                                                            Update StokHareketleri Set Islenmis = 1 where BelgeNo = @FaturaNo and Tip = @FaturaTuru";
-                    Sorgu.Parameters.AddWithValue("@FaturaTuru", Convert.ToString(bannerFaturaTuru[i]));
-                    Sorgu.Parameters.AddWithValue("@FaturaTipi", Convert.ToString(bannerFaturaTipi[i]));
-                    Sorgu.Parameters.AddWithValue("@FaturaNo", Convert.ToString(bannerFaturaNo[i]));
+                    Sorgu.Parameters.AddWithValue("@FaturaTuru", bagliFaturaTuru[i]);
+                    Sorgu.Parameters.AddWithValue("@FaturaTipi", bagliFaturaTipi[i]);
+                    Sorgu.Parameters.AddWithValue("@FaturaNo", bagliFaturaNo[i]);
                     Sorgu.ExecuteNonQuery();
                 }
             }

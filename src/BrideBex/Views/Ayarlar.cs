@@ -21,7 +21,6 @@ namespace BrideBex.Views
     {
         SqlCommand Sorgu;
         SirketBilgileri Sirket;
-        string XSLT = "";
         public Ayarlar(SqlCommand sorgu, SirketBilgileri sirket)
         {
             InitializeComponent();
@@ -423,8 +422,8 @@ namespace BrideBex.Views
                 {
                     // The whole file text is kept in memory and later saved as the @xslt
                     // parameter.
-                    txtXSLTAdi.Tag = File.ReadAllText(dosya.FileName).ToString();
-                    txtXSLTAdi.Text = dosya.SafeFileName.ToString();
+                    txtXSLTAdi.Tag = File.ReadAllText(dosya.FileName);
+                    txtXSLTAdi.Text = dosya.SafeFileName;
                 }
             }
             catch (Exception xHata)
