@@ -95,7 +95,7 @@ namespace BRIRODOR
                     }
                     if (dtable.Columns.Contains("BakiyeTipi"))
                     {
-                        decimal bakiyedegeri = dr["Bakiye"] != null && dr["Bakiye"].GetType() != typeof(DBNull) ? Convert.ToDecimal(dr["Bakiye"]) : 0;
+                        decimal bakiyedegeri = ToDecimal(dr["Bakiye"]);
                         dr["BakiyeTipi"] = bakiyedegeri > 0 ? "Borç" : bakiyedegeri < 0 ? "Alacak" : "Sıfır";
                     }
                 }
@@ -135,8 +135,7 @@ namespace BRIRODOR
         }
         public static string KisitOlustur(DataTable table, string tip)
         {
-            string kisit = table.AsEnumerable().Select(row => row[tip].ToString()).DefaultIfEmpty("").Aggregate((s1, s2) => s1 + ("," + s2));
-            return kisit;
+            return table.AsEnumerable().Select(row => row[tip].ToString()).DefaultIfEmpty("").Aggregate((s1, s2) => s1 + ("," + s2));
         }
         public static DataTable FaturaKalemDetayHesapla(DataTable dt, GenelParametre stokParametre, SqlCommand Sorgu)
         {
@@ -153,12 +152,12 @@ namespace BRIRODOR
                         decimal indirimlitutar = Convert.ToDecimal(dt.Rows[i]["Tutar"]);
                         if (indirimlitutar > 0)
                         {
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto1"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto2"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto3"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto4"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto5"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto6"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto1"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto2"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto3"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto4"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto5"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            indirimlitutar = Math.Round(indirimlitutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto6"]) / 100)), stokParametre.OndalikFiyat + 1);
                         }
                         dt.Rows[i]["IndirimTutari"] = Convert.ToDecimal(dt.Rows[i]["Tutar"]) - indirimlitutar;
                         dt.Rows[i]["IndirimliTutar"] = indirimlitutar;
@@ -180,10 +179,10 @@ namespace BRIRODOR
                         decimal indirimlitutar = Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]);
                         decimal stokotv = Convert.ToDecimal(dt.Rows[i]["Otv"]);
                         dt.Rows[i]["OtvliBirimFiyat"] = Fiyat * (1 + (stokotv / 100));
-                        dt.Rows[i]["OtvliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                        dt.Rows[i]["OtvTutari"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1) - indirimlitutar;
+                        dt.Rows[i]["OtvliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), stokParametre.OndalikFiyat + 1);
+                        dt.Rows[i]["OtvTutari"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), stokParametre.OndalikFiyat + 1) - indirimlitutar;
                         decimal rowindirimlitutar = Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]);
-                        dt.Rows[i]["IndirimliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)) + rowindirimlitutar, Convert.ToInt32(stokParametre.OndalikFiyat) + 1) - indirimlitutar;
+                        dt.Rows[i]["IndirimliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)) + rowindirimlitutar, stokParametre.OndalikFiyat + 1) - indirimlitutar;
                     }
                     else
                     {
@@ -198,8 +197,8 @@ namespace BRIRODOR
                     decimal indirimlitutar_ = Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]);
                     decimal stokkdv = Convert.ToDecimal(dt.Rows[i]["Kdv"]);
                     dt.Rows[i]["KdvliBirimFiyat"] = Fiyat_ * (1 + (stokkdv / 100));
-                    dt.Rows[i]["KdvliTutar"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                    dt.Rows[i]["KdvTutari"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1) - indirimlitutar_;
+                    dt.Rows[i]["KdvliTutar"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), stokParametre.OndalikFiyat + 1);
+                    dt.Rows[i]["KdvTutari"] = Math.Round(indirimlitutar_ * (1 + (stokkdv / 100)), stokParametre.OndalikFiyat + 1) - indirimlitutar_;
                     dt.Rows[i]["KdvsizBirimfiyat"] = Convert.ToDecimal(dt.Rows[i]["Fiyat"]);
                 }
                 else if (Convert.ToString(dt.Rows[i]["KdvDahil"]) == "Dahil")
@@ -216,16 +215,16 @@ namespace BRIRODOR
                         if (dt.Columns.Contains("Iskonto5") && Convert.ToString(dt.Rows[i]["Iskonto5"]).Trim().Length == 0) dt.Rows[i]["Iskonto5"] = 0;
                         if (dt.Columns.Contains("Iskonto6") && Convert.ToString(dt.Rows[i]["Iskonto6"]).Trim().Length == 0) dt.Rows[i]["Iskonto6"] = 0;
 
-                        kdvsiztutar = Math.Round(kdvsiztutar / (1 + (gelenkdv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
+                        kdvsiztutar = Math.Round(kdvsiztutar / (1 + (gelenkdv / 100)), stokParametre.OndalikFiyat + 1);
                         decimal indirimlitutar = kdvsiztutar;
                         if (kdvsiztutar > 0)
                         {
-                            kdvsiztutar = Math.Round(kdvsiztutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto1"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto2") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto2"]) / 100) : 1), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto3") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto3"]) / 100) : 1), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto4") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto4"]) / 100) : 1), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto5") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto5"]) / 100) : 1), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
-                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto6") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto6"]) / 100) : 1), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto1"]) / 100)), stokParametre.OndalikFiyat + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto2") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto2"]) / 100) : 1), stokParametre.OndalikFiyat + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto3") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto3"]) / 100) : 1), stokParametre.OndalikFiyat + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto4") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto4"]) / 100) : 1), stokParametre.OndalikFiyat + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto5") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto5"]) / 100) : 1), stokParametre.OndalikFiyat + 1);
+                            kdvsiztutar = Math.Round(kdvsiztutar * (dt.Columns.Contains("Iskonto6") ? 1 - (Convert.ToDecimal(dt.Rows[i]["Iskonto6"]) / 100) : 1), stokParametre.OndalikFiyat + 1);
                         }
                         dt.Rows[i]["IndirimTutari"] = indirimlitutar - kdvsiztutar;
                         dt.Rows[i]["IndirimliTutar"] = kdvsiztutar;
@@ -247,10 +246,10 @@ namespace BRIRODOR
                         decimal indirimlitutar = Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]);
                         decimal stokotv = Convert.ToDecimal(dt.Rows[i]["Otv"]);
                         dt.Rows[i]["OtvliBirimFiyat"] = Fiyat * (1 + (stokotv / 100));
-                        dt.Rows[i]["OtvliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat));
-                        dt.Rows[i]["OtvTutari"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), Convert.ToInt32(stokParametre.OndalikFiyat)) - indirimlitutar;
+                        dt.Rows[i]["OtvliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), stokParametre.OndalikFiyat);
+                        dt.Rows[i]["OtvTutari"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)), stokParametre.OndalikFiyat) - indirimlitutar;
                         decimal ind = Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]);
-                        dt.Rows[i]["IndirimliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)) + ind, Convert.ToInt32(stokParametre.OndalikFiyat) + 1) - indirimlitutar;
+                        dt.Rows[i]["IndirimliTutar"] = Math.Round(indirimlitutar * (1 + (stokotv / 100)) + ind, stokParametre.OndalikFiyat + 1) - indirimlitutar;
                     }
                     else
                     {
@@ -290,7 +289,7 @@ namespace BRIRODOR
                 }
                 else
                 {
-                    dt.Rows[i]["KdvliIndirimliTutar"] = Math.Round(Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]) * (1 + (Convert.ToDecimal(dt.Rows[i]["Kdv"]) / 100)), Convert.ToInt32(stokParametre.OndalikFiyat) + 1);
+                    dt.Rows[i]["KdvliIndirimliTutar"] = Math.Round(Convert.ToDecimal(dt.Rows[i]["IndirimliTutar"]) * (1 + (Convert.ToDecimal(dt.Rows[i]["Kdv"]) / 100)), stokParametre.OndalikFiyat + 1);
                 }
             }
             return dt;
@@ -322,22 +321,22 @@ namespace BRIRODOR
                         decimal TevkifatPayda = 0;
                         if (dataTable.Rows[i]["TevkifatPayda"].ToString().Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
                         decimal KdvTutarim = 0;
-                        if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                        if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), stokParametre.OndalikFiyat);
                         if (TevkifatPay > 0 && TevkifatPayda > 0)
                         {
-                            TevkifatTutar += Math.Round((KdvTutarim * TevkifatPay) / TevkifatPayda, Convert.ToInt32(stokParametre.OndalikFiyat));
+                            TevkifatTutar += Math.Round((KdvTutarim * TevkifatPay) / TevkifatPayda, stokParametre.OndalikFiyat);
                         }
                         if (Convert.ToString(dataTable.Rows[i]["Tutar"]).Length > 0)
                         {
-                            toplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["Tutar"]), Convert.ToInt32(stokParametre.GenelToplamOndalik));
-                            geneltoplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvliTutar"]), Convert.ToInt32(stokParametre.GenelToplamOndalik));
+                            toplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["Tutar"]), stokParametre.GenelToplamOndalik);
+                            geneltoplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvliTutar"]), stokParametre.GenelToplamOndalik);
                         }
-                        if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));//İskonto Tutarı 
+                        if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), stokParametre.OndalikFiyat);//İskonto Tutarı 
                         if (dataTable.Rows[i]["KdvDahil"].ToString() == "Dahil")
                         {
                             HesaplananKdv += KdvTutarim; //Hesaplanan Kdv Tutarı
 
-                            toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat))), Convert.ToInt32(stokParametre.OndalikFiyat));
+                            toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), stokParametre.OndalikFiyat)), stokParametre.OndalikFiyat);
                         }
                         else
                         {
@@ -346,7 +345,7 @@ namespace BRIRODOR
                         if (dataTable.Rows[i]["Kur"].ToString().Trim().Length > 0)
                         {
                             if (Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) > 0 && Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString()) > 0)
-                                DovizTutari += Math.Round((Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) / Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString())), Convert.ToInt32(stokParametre.OndalikFiyat));
+                                DovizTutari += Math.Round((Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) / Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString())), stokParametre.OndalikFiyat);
                         }
                         if (Convert.ToDecimal(dataTable.Rows[i]["Otv"]) > 0)
                         {
@@ -419,22 +418,22 @@ namespace BRIRODOR
                             decimal TevkifatPayda = 0;
                             if (dataTable.Rows[i]["TevkifatPayda"].ToString().Length > 0) TevkifatPayda = Convert.ToDecimal(dataTable.Rows[i]["TevkifatPayda"].ToString());
                             decimal KdvTutarim = 0;
-                            if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));
+                            if (dataTable.Rows[i]["KdvTutari"].ToString().Length > 0) KdvTutarim = Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvTutari"].ToString()), stokParametre.OndalikFiyat);
                             if (TevkifatPay > 0 && TevkifatPayda > 0)
                             {
-                                TevkifatTutar += Math.Round((KdvTutarim * TevkifatPay) / TevkifatPayda, Convert.ToInt32(stokParametre.OndalikFiyat));
+                                TevkifatTutar += Math.Round((KdvTutarim * TevkifatPay) / TevkifatPayda, stokParametre.OndalikFiyat);
                             }
                             if (Convert.ToString(dataTable.Rows[i]["Tutar"]).Length > 0)
                             {
-                                toplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["Tutar"]), Convert.ToInt32(stokParametre.GenelToplamOndalik));
-                                geneltoplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvliTutar"]), Convert.ToInt32(stokParametre.GenelToplamOndalik));
+                                toplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["Tutar"]), stokParametre.GenelToplamOndalik);
+                                geneltoplam += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["KdvliTutar"]), stokParametre.GenelToplamOndalik);
                             }
-                            if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat));//İskonto Tutarı 
+                            if (dataTable.Rows[i]["IndirimTutari"].ToString().Length > 0) satiriskontosu += Math.Round(Convert.ToDecimal(dataTable.Rows[i]["IndirimTutari"].ToString()), stokParametre.OndalikFiyat);//İskonto Tutarı 
                             if (dataTable.Rows[i]["KdvDahil"].ToString() == "Dahil")
                             {
                                 HesaplananKdv += KdvTutarim; //Hesaplanan Kdv Tutarı
 
-                                toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), Convert.ToInt32(stokParametre.OndalikFiyat))), Convert.ToInt32(stokParametre.OndalikFiyat));
+                                toplam = Math.Round(toplam - (Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()) - KdvsizTutar_Dahil(Convert.ToDecimal(dataTable.Rows[i]["Tutar"].ToString()), Convert.ToDecimal(dataTable.Rows[i]["Kdv"].ToString()), stokParametre.OndalikFiyat)), stokParametre.OndalikFiyat);
                             }
                             else
                             {
@@ -443,7 +442,7 @@ namespace BRIRODOR
                             if (dataTable.Rows[i]["Kur"].ToString().Trim().Length > 0)
                             {
                                 if (Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) > 0 && Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString()) > 0)
-                                    DovizTutari += Math.Round((Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) / Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString())), Convert.ToInt32(stokParametre.OndalikFiyat));
+                                    DovizTutari += Math.Round((Convert.ToDecimal(dataTable.Rows[i]["KdvliIndirimliTutar"].ToString()) / Convert.ToDecimal(dataTable.Rows[i]["Kur"].ToString())), stokParametre.OndalikFiyat);
                             }
                             if (Convert.ToDecimal(dataTable.Rows[i]["Otv"]) > 0)
                             {
@@ -564,7 +563,6 @@ namespace BRIRODOR
                         }
                     }
 
-                    int OndalikGenelToplam = Convert.ToInt32(stokParametre.GenelToplamOndalik);
                     var indirim = new FaturaGenelToplamHesaplamaParametreleri()
                     {
                         AltIskonto = Convert.ToDecimal(bilgi["AltIskontoToplam"]),
@@ -679,7 +677,6 @@ namespace BRIRODOR
                     Sorgu.Parameters.AddWithValue("@DovizVarsayilanKur", Convert.ToDecimal(bilgi["DovizVarsayilanKur"]));
                     Sorgu.Parameters.AddWithValue("@Yuvarlama", toplam.YuvarlamaFarki);
 
-                    var cariDovizID = bilgi["DovizKod"].ToString();
                     if (Sirket.Parametreler.EFaturaKullan)
                     {
                         Sorgu.Parameters.AddWithValue("@GibBelgeTipi", GibFaturaTipi);
@@ -1333,8 +1330,8 @@ namespace BRIRODOR
         public static int AppointmentsInsert(SqlCommand Sorgu, int Type, DateTime StartDate, DateTime EndDate, bool AllDay, string Subject, string Location, string Description, int Status, int Label, int ResourceID, string ResourceIDs, string ReminderInfo, string RecurrenceInfo, string TimeZoneId, string CustomField1, string CustomField2, string BelgeNo, string Tip)
         {
             var timeSpan = HumanReadableTimeSpanHelper.Parse(ReminderInfo);
-            var distanceTimeSpan = timeSpan.ToString();
-            var timeBeforeStart = StartDate.Subtract(timeSpan).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            var timeBeforeStart = timeSpan.ToString();
+            var alertTime = StartDate.Subtract(timeSpan).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             Sorgu.Parameters.Clear();
             Sorgu.CommandType = CommandType.StoredProcedure;
             Sorgu.CommandText = "p_AppointmentsInsert";
@@ -1349,7 +1346,7 @@ namespace BRIRODOR
             Sorgu.Parameters.AddWithValue("@Label", Label);
             Sorgu.Parameters.AddWithValue("@ResourceID", ResourceID);
             Sorgu.Parameters.AddWithValue("@ResourceIDs", ResourceIDs);
-            Sorgu.Parameters.AddWithValue("@ReminderInfo", ReminderInfoCreate(distanceTimeSpan, timeBeforeStart));
+            Sorgu.Parameters.AddWithValue("@ReminderInfo", ReminderInfoCreate(timeBeforeStart, alertTime));
             Sorgu.Parameters.AddWithValue("@RecurrenceInfo", RecurrenceInfo);
             Sorgu.Parameters.AddWithValue("@TimeZoneId", TimeZoneId);
             Sorgu.Parameters.AddWithValue("@CustomField1", CustomField1);
