@@ -120,7 +120,7 @@ namespace BrideBex.Modules
                         {
                             if (listResult.GetDataTable != null)
                             {
-                                listResult.GetDataTable?.Columns.Add("ErpDurumu");
+                                listResult.GetDataTable.Columns.Add("ErpDurumu");
                                 foreach (DataRow item in listResult.GetDataTable.Rows)
                                 {
                                     Sorgu.Parameters.Clear();
@@ -161,7 +161,7 @@ namespace BrideBex.Modules
                         {
                             if (listResult.GetDataTable != null)
                             {
-                                listResult.GetDataTable?.Columns.Add("ErpDurumu");
+                                listResult.GetDataTable.Columns.Add("ErpDurumu");
                                 foreach (DataRow item in listResult.GetDataTable.Rows)
                                 {
                                     if (item["Status"].ToString() == "REJECT - SUCCEED" || item["Status"].ToString() == "CANCELLED - SUCCEED")
